@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+
+/// <summary>
+/// ベーススクリーンマネージャー
+/// </summary>
+public class BaseScreenManager : MonoBehaviour
+{
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+
+public class DebugUtil {
+
+  public static void Dump(object o) {
+    String text = Dump(o, string.Empty, string.Empty);
+    Debug.Log(text);
+  }
+
+  /// <summary>
+  /// Builds text recursively; space grows by four spaces per nesting level.
+  /// </summary>
+  private static string Dump(object obj, string space, string text) {
+
+    Type type = obj.GetType();
+    BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+    FieldInfo[] fields = type.GetFields(f);
+    text += space + type.Name + " {\n";
+
+    foreach (FieldInfo field in fields)
+    {
+      // Only these types are printed as values; every other field is logged and dumped
+      // recursively.
+      if (field.FieldType != typeof(int)
+        && field.FieldType != typeof(short)
+        && field.FieldType != typeof(string)
+        && field.FieldType != typeof(long)
+        && field.FieldType != typeof(bool)
+        && field.FieldType != typeof(double)
+        && field.FieldType != typeof(float)) {
+
+        Debug.Log(field.Name);
+        Debug.Log(field.FieldType);
+        Debug.Log(field.GetValue(obj));
+
+        // Null fields are printed as null instead of recursed into.
+        if (field.GetValue(obj) == null) {
+          text += space + "    " + field.Name + " => null \n";
+        } else {
+          // Only a field declared exactly as IList stops the loop, ending output for the remaining
+          // fields of this object.
+          if (field.FieldType == typeof(System.Collections.IList)) {
+            break;
+          } else {
+            text += space + "    " + field.Name + " => \n";
+            text = Dump(field.GetValue(obj), space + "    ", text);
+          }
+        }
+      } else {
+        text += space + "    " + field.Name + " => " + field.GetValue(obj) + "\n";
+      }
+    }
+    text += space + "}\n";
+    return text;
+  }
+}

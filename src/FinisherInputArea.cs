@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Marker component with no behaviour of its own.
+/// </summary>
+public class FinisherInputArea : BaseUIBehaviour {
+	public FinisherInputArea() {
+	}
+
+}

@@ -1,0 +1,14 @@
+namespace Game.Data {
+	using UnityEngine;
+	
+	/// <summary>
+	/// Copies the member values of a loaded row into a new object of this type.
+	/// </summary>
+	public class MasterFinisherPowerLevelDto : MasterFinisherPowerLevelEntity.Param
+	{
+		public MasterFinisherPowerLevelDto(MasterFinisherPowerLevelEntity.Param value)
+		{
+			ObjectUtil.CopyMemberVariable(this, value);
+		}
+	}
+}

@@ -1,0 +1,14 @@
+namespace Game.Data {
+	using UnityEngine;
+	
+	/// <summary>
+	/// Copies the member values of a loaded row into a new object of this type.
+	/// </summary>
+	public class MasterSerialCodeDto : MasterSerialCodeEntity.Param
+	{
+		public MasterSerialCodeDto(MasterSerialCodeEntity.Param value)
+		{
+			ObjectUtil.CopyMemberVariable(this, value);
+		}
+	}
+}

@@ -1,0 +1,16 @@
+namespace Game.Data
+{
+    using UnityEngine;
+    
+    /// <summary>
+    /// Copies the member values of a loaded row into a new object of this type.
+    /// </summary>
+    public class MasterStoryDto : MasterStoryEntity.Param
+    {
+    
+        public MasterStoryDto(MasterStoryEntity.Param value)
+        {
+            ObjectUtil.CopyMemberVariable(this, value);
+        }
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+namespace Generic.Util {
+  public class ScreenUtil {
+  }
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using SocialConnector;
+
+public class Line
+{
+	public static bool Installed {
+		get {
+			var status = SocialConnectorManager.Socials.LineSocialConnector.GetAuthorizationStatus ();
+			Debug.Log ("Line GetAuthorizationStatus " + status);
+
+			if (status == null || status == LineAuthorizationStatus.NotRegistered) {
+				return false;
+			}
+
+			return true;
+		}
+	}
+
+	public static void SendText (string text, string URL, string imageURL)
+	{
+		var status = SocialConnectorManager.Socials.LineSocialConnector.GetAuthorizationStatus ();
+		Debug.Log ("Line GetAuthorizationStatus OUTPUT " + status);
+		// Line post!
+		SocialConnectorManager.Socials.LineSocialConnector.Post (text, URL, imageURL);
+	}
+}

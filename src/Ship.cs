@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Ship object in the scene; it has no behaviour here.
+/// </summary>
+public class Ship : MonoBehaviour
+{
+	void Start () {
+	}
+}
