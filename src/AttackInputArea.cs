@@ -31,4 +31,12 @@ public class AttackInputArea : MonoBehaviour, IEventSystemHandler, IPointerEnter
 		DisableEventTrigger();
 	}
 
+	/// <summary>
+	/// The EventTrigger's PointerDown, BeginDrag and Drag entries: attacks at the pointer.
+	/// </summary>
+	public void OnAttack(PointerEventData e) {
+		HomeSceneScreenManager.Instance.GetEffect<AttackEffect>().Play(e.position);
+		Attack.Instance.Do(e.position);
+	}
+
 }

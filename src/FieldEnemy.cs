@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using DG.Tweening;
 using Game.Data;
-using GameBase;
 
 /// <summary>
 /// What a dying enemy drops; a null collection item means no memo is dropped.

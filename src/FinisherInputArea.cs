@@ -1,10 +1,18 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 /// <summary>
-/// Marker component with no behaviour of its own.
+/// Swipe area of the finisher.
 /// </summary>
-public class FinisherInputArea : BaseUIBehaviour {
+public class FinisherInputArea : BaseUIBehaviour, IDragHandler {
 	public FinisherInputArea() {
+	}
+
+	/// <summary>
+	/// A swipe fires the finisher.
+	/// </summary>
+	public void OnDrag(PointerEventData e) {
+		Finisher.Instance.Shoot();
 	}
 
 }

@@ -15,7 +15,7 @@ public class GameStringUtil
         return TextManager.Instance.Get(string.Format("UNIT_{0:D2}", count));
     }
 
-    public static string ShortValue(decimal value, int disgits, bool zeroCut)
+    public static string ShortValue(decimal value, int disgits = 1, bool zeroCut = true)
     {
         if (value == 0)
         {

@@ -1,8 +1,9 @@
 using UnityEngine;
 using SocialConnector;
 
-public class Line
+public partial class Line
 {
+#if !UNITY_ANDROID
 	public static bool Installed {
 		get {
 			var status = SocialConnectorManager.Socials.LineSocialConnector.GetAuthorizationStatus ();
@@ -23,4 +24,5 @@ public class Line
 		// Line post!
 		SocialConnectorManager.Socials.LineSocialConnector.Post (text, URL, imageURL);
 	}
+#endif
 }

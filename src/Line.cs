@@ -1,8 +1,9 @@
 using UnityEngine;
 
 
-public class Line
+public partial class Line
 {
+#if UNITY_ANDROID
 	private static bool installed = false;
 
 	/// <summary>
@@ -98,4 +99,5 @@ public class Line
 		}
 		return true;
 	}
+#endif
 }

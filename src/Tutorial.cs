@@ -71,9 +71,10 @@ public class Tutorial : EventDispatcher , IInitialize
 
         TutorialProcessFactory factory = new TutorialProcessFactory();
         this.process = factory.Create(this.tutorialId);
-        // When the process refuses to begin, no start event is dispatched.
+        // When the process refuses to begin, no start event is dispatched and no tutorial runs.
         if (!this.process.CanBegin())
         {
+            this.process = null;
             return;
         }
 

@@ -65,9 +65,11 @@ namespace Generic.Events
 				return;	
 			}
 
-			var list = this.table[type];
+			// A new list is stored, so a dispatch under way goes on over the list it took.
+			var list = new List<EventListener>(this.table[type]);
 			// Removing a listener that is not registered does nothing.
 			list.Remove(unityAction);
+			this.table[type] = list;
 		}
 
 		/// <summary>

@@ -1,0 +1,210 @@
+// Does Unity's part: hands the loaded scene what the player does, one command a line, as the
+// EventSystem and the Inspector wiring of buttons, toggles and input fields would, and lets time
+// pass. Commands:
+//   Type.Method [args]    calls that public method on the scene's object of that type (the active
+//                         one, else an inactive one, as a wired button holds it), or on the static
+//                         Instance of a class that is no component; two numbers make a position
+//                         (PointerEventData, Vector2); true/false a bool; a last string parameter
+//                         takes the rest of the line. A returned value is printed.
+//   toggle Type.field     flips the Toggle held in that field (its onValueChanged runs the wiring)
+//   type Type.field TEXT  puts TEXT (maybe empty) into the InputField held in that field
+//   wait SECONDS          runs frames for that long
+//   pause / resume        the app leaves / comes back (OnApplicationPause)
+//   screen                prints each active object showing a non-empty Text: its path and text
+//   quit                  stops (as does the end of input)
+// After a command that acts on the scene, STEP_SECONDS of frames run, as time passes between two
+// taps on a phone.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public static class Commands
+{
+	/// <summary>
+	/// Seconds of frames after each command that acts on the scene: a tap's time on a phone,
+	/// longer than the story screen's 0.5 s guard between taps.
+	/// </summary>
+	public const float STEP_SECONDS = 0.6f;
+
+	/// <summary>Runs one command line; false once it is quit.</summary>
+	public static bool Run(string line)
+	{
+		string[] words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) {
+			return true;
+		}
+		switch (words[0]) {
+			case "quit":
+				return false;
+			case "wait":
+				EngineLoop.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+				return true;
+			case "pause":
+				EngineLoop.ApplicationPause(true);
+				return true;
+			case "resume":
+				EngineLoop.ApplicationPause(false);
+				break;
+			case "screen":
+				foreach (var shown in ScreenLines()) {
+					Console.WriteLine(shown);
+				}
+				return true;
+			case "toggle":
+				var toggle = (Toggle)FieldOf(words[1]);
+				toggle.isOn = !toggle.isOn;
+				break;
+			case "type":
+				((InputField)FieldOf(words[1])).text = string.Join(" ", words.Skip(2));
+				break;
+			default:
+				Call(words[0], words.Skip(1).ToArray());
+				break;
+		}
+		EngineLoop.Run(STEP_SECONDS);
+		return true;
+	}
+
+	/// <summary>What `screen` prints: "path: text" for each active object showing a Text.</summary>
+	public static List<string> ScreenLines()
+	{
+		var lines = new List<string>();
+		foreach (var go in EngineLoop.AllGameObjects) {
+			var text = go.activeInHierarchy ? go.GetComponent<Text>() : null;
+			if (text != null && !string.IsNullOrEmpty(text.text)) {
+				lines.Add(PathOf(go.transform) + ": " + text.text.Replace("\n", "\\n"));
+			}
+		}
+		return lines;
+	}
+
+	private static string PathOf(Transform transform)
+	{
+		return transform.parent == null ? transform.name : PathOf(transform.parent) + "/" + transform.name;
+	}
+
+	private static void Call(string target, string[] args)
+	{
+		int dot = target.LastIndexOf('.');
+		if (dot < 0) {
+			throw new ArgumentException("unknown command: " + target);
+		}
+		var type = TypeNamed(target.Substring(0, dot));
+		string name = target.Substring(dot + 1);
+		// Overloads taking numbers are tried before those taking a string, which takes anything.
+		var methods = type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
+			.OrderBy(m => m.GetParameters().Count(p => p.ParameterType == typeof(string)));
+		foreach (var method in methods) {
+			if (method.Name != name || method.IsGenericMethodDefinition) {
+				continue;
+			}
+			var values = Arguments(method.GetParameters(), args);
+			if (values == null) {
+				continue;
+			}
+			object result;
+			try {
+				result = method.Invoke(method.IsStatic ? null : Live(type), values);
+			} catch (TargetInvocationException e) {
+				ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				throw;
+			}
+			if (method.ReturnType != typeof(void)) {
+				Console.WriteLine(result);
+			}
+			return;
+		}
+		throw new ArgumentException("no public " + target + " taking (" + string.Join(" ", args) + ")");
+	}
+
+	/// <summary>The arguments for parameters from the words, or null when they do not fit.</summary>
+	private static object[] Arguments(ParameterInfo[] parameters, string[] args)
+	{
+		var values = new object[parameters.Length];
+		int next = 0;
+		for (int i = 0; i < parameters.Length; i++) {
+			var type = parameters[i].ParameterType;
+			if (next >= args.Length && type != typeof(string)) {
+				if (!parameters[i].HasDefaultValue) {
+					return null;
+				}
+				values[i] = parameters[i].DefaultValue;
+			} else if (type == typeof(Vector2) || type == typeof(Vector3) || type.IsAssignableFrom(typeof(PointerEventData))) {
+				float x, y;
+				if (next + 2 > args.Length
+					|| !float.TryParse(args[next], NumberStyles.Float, CultureInfo.InvariantCulture, out x)
+					|| !float.TryParse(args[next + 1], NumberStyles.Float, CultureInfo.InvariantCulture, out y)) {
+					return null;
+				}
+				var position = new Vector2(x, y);
+				values[i] = type == typeof(Vector2) ? position
+					: type == typeof(Vector3) ? (object)(Vector3)position
+					: new PointerEventData(EventSystem.current) { position = position };
+				next += 2;
+			} else if (type == typeof(string)) {
+				values[i] = string.Join(" ", args.Skip(next));
+				next = args.Length;
+			} else {
+				try {
+					values[i] = type.IsEnum ? Enum.Parse(type, args[next])
+						: Convert.ChangeType(args[next], type, CultureInfo.InvariantCulture);
+				} catch (Exception) {
+					return null;
+				}
+				next++;
+			}
+		}
+		return next == args.Length ? values : null;
+	}
+
+	/// <summary>The value of a serialized field ("Type.field") of the scene's object of that type.</summary>
+	private static object FieldOf(string target)
+	{
+		int dot = target.LastIndexOf('.');
+		var type = TypeNamed(target.Substring(0, dot));
+		return SceneBuilder.Get(Live(type), target.Substring(dot + 1));
+	}
+
+	private static Type TypeNamed(string name)
+	{
+		var type = typeof(HomeSceneScreenManager).Assembly.GetTypes().FirstOrDefault(t => t.FullName == name)
+			?? AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes()).FirstOrDefault(t => t.FullName == name);
+		if (type == null) {
+			throw new ArgumentException("unknown type: " + name);
+		}
+		return type;
+	}
+
+	/// <summary>
+	/// The scene's object of a component type: the active one, else an inactive one (prefab
+	/// templates are no scene objects); for another class, its static Instance.
+	/// </summary>
+	private static object Live(Type type)
+	{
+		if (typeof(Component).IsAssignableFrom(type)) {
+			var found = UnityEngine.Object.FindObjectOfType(type);
+			if (found != null) {
+				return found;
+			}
+			foreach (var go in EngineLoop.AllGameObjects) {
+				var component = go.GetComponent(type);
+				if (component != null && go.transform.root.name != Scenes.PREFABS) {
+					return component;
+				}
+			}
+			throw new InvalidOperationException("no " + type.Name + " in the scene");
+		}
+		var instance = type.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static)
+			?? type.GetProperty("instance", BindingFlags.Public | BindingFlags.Static);
+		if (instance == null) {
+			throw new InvalidOperationException(type.Name + " has no Instance");
+		}
+		return instance.GetValue(null);
+	}
+}

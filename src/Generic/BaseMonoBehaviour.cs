@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Generic
+{
+	/// <summary>
+	/// MonoBehaviourの基底クラス
+	/// </summary>
+	public class BaseMonoBehaviour : MonoBehaviour
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace Generic.Events
+{
+	/// <summary>
+	/// イベントリスナー
+	/// </summary>
+	public delegate void EventListener(IEvent e);
+}

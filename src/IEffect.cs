@@ -1,0 +1,6 @@
+/// <summary>
+/// エフェクトインターフェース
+/// </summary>
+public interface IEffect
+{
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// Rows of the serial code reward table: the items each serial code gives.
+/// </summary>
+public class MasterSerialCodeRewardEntity : ScriptableObject {
+
+  public List<Sheet> sheets = new List<Sheet>();
+
+  [Serializable]
+  public class Sheet {
+    public string name = string.Empty;
+    public List<Param> list = new List<Param>();
+  }
+
+  [Serializable]
+  public class Param {
+    public int id;
+    public int serialCodeId;
+    public int itemId;
+  }
+}

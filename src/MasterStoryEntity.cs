@@ -1,0 +1,23 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// Rows of the story table: the file of each story's lines under Data/Story.
+/// </summary>
+public class MasterStoryEntity : ScriptableObject {
+
+  public List<Sheet> sheets = new List<Sheet>();
+
+  [Serializable]
+  public class Sheet {
+    public string name = string.Empty;
+    public List<Param> list = new List<Param>();
+  }
+
+  [Serializable]
+  public class Param {
+    public int id;
+    public string fileName;
+  }
+}

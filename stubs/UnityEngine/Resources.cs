@@ -1,0 +1,138 @@
+// Stand-in for Unity's engine (UnityEngine): Resources.Load from the Resources folder beside the game's
+// assembly, and JsonUtility (Unity's field rules, done with Newtonsoft.Json).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Newtonsoft.Json.Serialization;
+
+namespace UnityEngine
+{
+	public static class Resources
+	{
+		internal static readonly Dictionary<(string, Type), Object> cache = new Dictionary<(string, Type), Object>();
+
+		public static Object Load(string path) { return Load(path, typeof(Object)); }
+
+		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+
+		/// <summary>
+		/// Resources/&lt;path&gt;.*: .json is a ScriptableObject of the class its "m_Script" names, .txt a
+		/// TextAsset, .png a Sprite (a Texture2D when asked), .wav/.mp3/.ogg an AudioClip. Null when no file is there.
+		/// </summary>
+		public static Object Load(string path, Type type)
+		{
+			if (cache.TryGetValue((path, type), out var cached)) return cached;
+			var dir = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path) ?? "");
+			if (!Directory.Exists(dir)) return null;
+			foreach (var file in Directory.GetFiles(dir, Path.GetFileName(path) + ".*"))
+			{
+				if (Path.GetFileNameWithoutExtension(file) != Path.GetFileName(path)) continue;
+				var asset = Create(file, type);
+				if (asset == null || !type.IsInstanceOfType(asset)) continue;
+				asset.objectName = Path.GetFileName(path);
+				cache[(path, type)] = asset;
+				return asset;
+			}
+			return null;
+		}
+
+		static Object Create(string file, Type type)
+		{
+			switch (Path.GetExtension(file).ToLowerInvariant())
+			{
+				case ".json":
+					if (type == typeof(TextAsset)) return new TextAsset { text = File.ReadAllText(file) };
+					var json = File.ReadAllText(file);
+					var scriptName = (string)JObject.Parse(json)["m_Script"];
+					var scriptType = FindType(scriptName);
+					if (scriptType == null) return null;
+					var asset = (Object)Activator.CreateInstance(scriptType, true);
+					JsonUtility.Populate(json, asset);
+					return asset;
+				case ".txt":
+					return new TextAsset { text = File.ReadAllText(file) };
+				case ".png":
+				case ".jpg":
+					return type == typeof(Texture2D) || type == typeof(Texture) ? new Texture2D() : (Object)new Sprite();
+				case ".wav":
+				case ".mp3":
+				case ".ogg":
+					return new AudioClip { length = WavLength(file) };
+			}
+			return null;
+		}
+
+		static Type FindType(string name)
+		{
+			foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
+			{
+				foreach (var t in assembly.GetTypes())
+				{
+					if ((t.Name == name || t.FullName == name) && typeof(ScriptableObject).IsAssignableFrom(t)) return t;
+				}
+			}
+			return null;
+		}
+
+		// The length of a PCM .wav from its header; 0 for a blank placeholder.
+		static float WavLength(string file)
+		{
+			var bytes = File.ReadAllBytes(file);
+			if (bytes.Length < 44 || bytes[0] != 'R' || bytes[8] != 'W') return 0f;
+			int byteRate = BitConverter.ToInt32(bytes, 28);
+			for (int i = 12; i + 8 <= bytes.Length; i += 8 + BitConverter.ToInt32(bytes, i + 4))
+			{
+				if (bytes[i] == 'd' && bytes[i + 1] == 'a' && bytes[i + 2] == 't' && bytes[i + 3] == 'a')
+				{
+					return byteRate > 0 ? BitConverter.ToInt32(bytes, i + 4) / (float)byteRate : 0f;
+				}
+			}
+			return 0f;
+		}
+	}
+
+	/// <summary>Unity's rules: public fields and [SerializeField] private fields, no properties.</summary>
+	public static class JsonUtility
+	{
+		static readonly JsonSerializerSettings settings = new JsonSerializerSettings
+		{
+			ContractResolver = new FieldResolver(),
+			ObjectCreationHandling = ObjectCreationHandling.Replace,
+		};
+
+		public static string ToJson(object obj) { return JsonConvert.SerializeObject(obj, settings); }
+
+		public static T FromJson<T>(string json) { return JsonConvert.DeserializeObject<T>(json, settings); }
+
+		internal static void Populate(string json, object target) { JsonConvert.PopulateObject(json, target, settings); }
+
+		class FieldResolver : DefaultContractResolver
+		{
+			protected override List<MemberInfo> GetSerializableMembers(Type objectType)
+			{
+				var members = new List<MemberInfo>();
+				for (var t = objectType; t != null && t != typeof(object) && t != typeof(Object) && t != typeof(ScriptableObject); t = t.BaseType)
+				{
+					foreach (var f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+					{
+						if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute)) || !(f.IsPublic || f.IsDefined(typeof(SerializeField), true))) continue;
+						if (typeof(Object).IsAssignableFrom(f.FieldType) || !Cloner.IsSerializableType(f.FieldType)) continue;
+						members.Add(f);
+					}
+				}
+				return members;
+			}
+
+			protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
+			{
+				var property = base.CreateProperty(member, memberSerialization);
+				property.Readable = true;
+				property.Writable = true;
+				return property;
+			}
+		}
+	}
+}
