@@ -1,9 +1,11 @@
 // Does Unity's part: hands the loaded scene what the player does, one command a line, as the
 // EventSystem and the Inspector wiring of buttons, toggles and input fields would, and lets time
 // pass. Commands:
-//   Type.Method [args]    calls that public method on the scene's object of that type (the active
-//                         one, else an inactive one, as a wired button holds it), or on the static
-//                         Instance of a class that is no component; two numbers make a position
+//   Type.Method [args]    calls that public method on the scene's active object of that type, as
+//                         a button on it would (a hidden one only for what a button outside it calls,
+//                         Scenes.CALLED_FROM_OUTSIDE: the footer's StageScreen.OnHomeButtonClick,
+//                         OptionScreen.Show), or on the static Instance of a class that is no
+//                         component; two numbers make a position
 //                         (PointerEventData, Vector2); true/false a bool; a last string parameter
 //                         takes the rest of the line. A returned value is printed.
 //   toggle Type.field     flips the Toggle held in that field (its onValueChanged runs the wiring)
@@ -93,7 +95,7 @@ public static class Commands
 	{
 		int dot = target.LastIndexOf('.');
 		if (dot < 0) {
-			throw new ArgumentException("unknown command: " + target);
+			throw new CommandError("unknown command: " + target);
 		}
 		var type = TypeNamed(target.Substring(0, dot));
 		string name = target.Substring(dot + 1);
@@ -110,7 +112,7 @@ public static class Commands
 			}
 			object result;
 			try {
-				result = method.Invoke(method.IsStatic ? null : Live(type), values);
+				result = method.Invoke(method.IsStatic ? null : Live(type, Scenes.CALLED_FROM_OUTSIDE.Contains(type.Name + "." + name)), values);
 			} catch (TargetInvocationException e) {
 				ExceptionDispatchInfo.Capture(e.InnerException).Throw();
 				throw;
@@ -120,7 +122,7 @@ public static class Commands
 			}
 			return;
 		}
-		throw new ArgumentException("no public " + target + " taking (" + string.Join(" ", args) + ")");
+		throw new CommandError("no public " + target + " taking (" + string.Join(" ", args) + ")");
 	}
 
 	/// <summary>The arguments for parameters from the words, or null when they do not fit.</summary>
@@ -168,7 +170,7 @@ public static class Commands
 	{
 		int dot = target.LastIndexOf('.');
 		var type = TypeNamed(target.Substring(0, dot));
-		return SceneBuilder.Get(Live(type), target.Substring(dot + 1));
+		return SceneBuilder.Get(Live(type, false), target.Substring(dot + 1));
 	}
 
 	private static Type TypeNamed(string name)
@@ -176,35 +178,43 @@ public static class Commands
 		var type = typeof(HomeSceneScreenManager).Assembly.GetTypes().FirstOrDefault(t => t.FullName == name)
 			?? AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes()).FirstOrDefault(t => t.FullName == name);
 		if (type == null) {
-			throw new ArgumentException("unknown type: " + name);
+			throw new CommandError("unknown type: " + name);
 		}
 		return type;
 	}
 
 	/// <summary>
-	/// The scene's object of a component type: the active one, else an inactive one (prefab
+	/// The scene's active object of a component type (with hidden, else a hidden one; prefab
 	/// templates are no scene objects); for another class, its static Instance.
 	/// </summary>
-	private static object Live(Type type)
+	private static object Live(Type type, bool hidden)
 	{
 		if (typeof(Component).IsAssignableFrom(type)) {
 			var found = UnityEngine.Object.FindObjectOfType(type);
 			if (found != null) {
 				return found;
 			}
-			foreach (var go in EngineLoop.AllGameObjects) {
+			foreach (var go in hidden ? EngineLoop.AllGameObjects : new GameObject[0]) {
 				var component = go.GetComponent(type);
 				if (component != null && go.transform.root.name != Scenes.PREFABS) {
 					return component;
 				}
 			}
-			throw new InvalidOperationException("no " + type.Name + " in the scene");
+			throw new CommandError("no active " + type.Name + " in the scene");
 		}
 		var instance = type.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static)
 			?? type.GetProperty("instance", BindingFlags.Public | BindingFlags.Static);
 		if (instance == null) {
-			throw new InvalidOperationException(type.Name + " has no Instance");
+			throw new CommandError(type.Name + " has no Instance");
 		}
 		return instance.GetValue(null);
+	}
+
+	/// <summary>A command that does not fit the scene (no such type, method or object).</summary>
+	public class CommandError : Exception
+	{
+		public CommandError(string message) : base(message)
+		{
+		}
 	}
 }

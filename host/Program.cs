@@ -28,6 +28,8 @@ public static class Program
 				if (!Commands.Run(line)) {
 					break;
 				}
+			} catch (Commands.CommandError e) {
+				Console.Error.WriteLine("error: " + line + ": " + e.Message);
 			} catch (Exception e) {
 				Console.Error.WriteLine("error: " + line + ": " + e);
 			}

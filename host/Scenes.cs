@@ -15,6 +15,15 @@ public static class Scenes
 	/// <summary>The inactive holder of the prefab templates, which are no scene objects.</summary>
 	public const string PREFABS = "Prefabs";
 
+	/// <summary>
+	/// The methods that buttons outside their object call (the footer's and the option button's):
+	/// a command reaches them while their object is hidden.
+	/// </summary>
+	public static readonly HashSet<string> CALLED_FROM_OUTSIDE = new HashSet<string> {
+		"StageScreen.OnHomeButtonClick", "StageScreen.OnShopButtonClick",
+		"StageScreen.OnCollectionItemButtonClick", "StageScreen.OnFeverButtonClick", "OptionScreen.Show",
+	};
+
 	/// <summary>Boss ids with a cut-in prefab, a clear filter sprite and a collection entry.</summary>
 	private const int BOSS_COUNT = 25;
 
@@ -114,14 +123,6 @@ public static class Scenes
 		var nativeAdvertisement = Add<NativeAdvertisement>("NativeAdvertisement", canvas);
 		Set(nativeAdvertisement, "canvasScaler", canvasScaler);
 
-		// Header: the boss and the records, hidden with the stage screen.
-		var header = Obj("Header", canvas);
-		var bossName = Add<Text>("BossName", header);
-		var bossLevel = Add<Text>("BossLevel", header);
-		var killCount = Add<Text>("KillCount", header);
-		var maxDamage = Add<Text>("MaxDamage", header);
-		var bossLifeGauge = Add<BossLifeGauge>("BossLifeGauge", header);
-
 		// Footer: the menu buttons.
 		var footer = Add<Footer>("Footer", canvas);
 		var homeButton = Add<ImageButton>("HomeButton", footer.gameObject);
@@ -147,6 +148,15 @@ public static class Scenes
 		// Screens (the stage screen first: GetScreen takes the first of a type).
 		var screens = Obj("Screens", canvas);
 		var stageScreen = Add<StageScreen>("StageScreen", screens, false);
+		// Header: the boss and the records.
+		var header = Obj("Header", stageScreen.gameObject);
+		var bossName = Add<Text>("BossName", header);
+		var bossLevel = Add<Text>("BossLevel", header);
+		var killCount = Add<Text>("KillCount", header);
+		var maxDamage = Add<Text>("MaxDamage", header);
+		var bossLifeGauge = Add<BossLifeGauge>("BossLifeGauge", header);
+		var optionButton = Add<ImageButton>("OptionButton", header);
+
 		var timers = Obj("Timers", boot.gameObject);
 		var enemyEntryTimer = Add<EnemyEntryTimer>("EnemyEntryTimer", timers);
 		var dataSaveTimer = Add<DataSaveTimer>("DataSaveTimer", timers);
@@ -217,6 +227,7 @@ public static class Scenes
 		var twitterShareButton = Add<TextButton>("TwitterShareButton", shareLayer);
 		var lineShareButton = Add<TextButton>("LineShareButton", shareLayer);
 		var recommendGamesButton = Add<TextButton>("RecommendGamesButton", shareLayer);
+		Set(recommendGamesButton, "textKey", "LABEL_RECOMMEND_GAMES");
 		Set(resultScreen, "shareLayer", shareLayer);
 		Set(resultScreen, "twitterShareButton", twitterShareButton);
 		Set(resultScreen, "lineShareButton", lineShareButton);
@@ -251,6 +262,12 @@ public static class Scenes
 		var reviewScreen = Add<ReviewScreen>("ReviewScreen", screens, false);
 
 		var tutorialScreen = Add<TutorialScreen>("TutorialScreen", screens, false);
+		var nextButton = Add<TextButton>("NextButton", tutorialScreen.gameObject);
+		Set(nextButton, "textKey", "LABEL_NEXT");
+		Set(tutorialScreen, "nextButton", nextButton);
+		var closeButton = Add<TextButton>("CloseButton", tutorialScreen.gameObject);
+		Set(closeButton, "textKey", "LABEL_CLOSE");
+		Set(tutorialScreen, "closeButton", closeButton);
 		var finisherTutorial = Add<FinisherTutorialContent>("Finisher", tutorialScreen.gameObject);
 		Set(finisherTutorial, "fieldHero", hero);
 		Set(finisherTutorial, "bossLifeGauge", bossLifeGauge);
@@ -362,6 +379,7 @@ public static class Scenes
 		Wire(shopButton2, "onClick", stageScreen.OnShopButtonClick);
 		Wire(collectionItemButton, "onClick", stageScreen.OnCollectionItemButtonClick);
 		Wire(feverButton, "onClick", stageScreen.OnFeverButtonClick);
+		Wire(optionButton, "onClick", optionScreen.Show);
 		Wire(enemyEntryTimer, "onTimer", boot.OnEnemyEntryTimer);
 		Wire(dataSaveTimer, "onTimer", boot.OnDataSaveTimer);
 		foreach (var id in new[] { EventTriggerType.PointerDown, EventTriggerType.BeginDrag, EventTriggerType.Drag }) {

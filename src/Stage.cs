@@ -121,6 +121,11 @@ public class Stage : EventDispatcher, IInitialize
         else
         {
             master = MasterDataManager.Instance.Get<MasterStage>().Get(data.stageId);
+            // The app was left after the boss died (its reward is given): go on to the next stage.
+            if (Boss.Instance.IsDead())
+            {
+                SetNextStageData();
+            }
         }
     }
 
@@ -193,7 +198,9 @@ public class Stage : EventDispatcher, IInitialize
         {
             ++data.endressStageClearCount;
         }
+        // The reward's money and item are kept even if the app is left on the result.
         Cashier.Instance.Save();
+        User.Instance.Save();
         Save();
         DispatchEvent(new StageEvent(StageEvent.COMPLETE));
     }
@@ -209,17 +216,19 @@ public class Stage : EventDispatcher, IInitialize
         // The new stage's start story, if any, plays before it.
         User.Instance.Status = UserStatus.Story;
         User.Instance.Save();
+        // The result's share rewards are money added without saving.
+        Cashier.Instance.Save();
         Save();
     }
 
     /// <summary>
-    /// Sets the stage with a fresh enemy list and fever count, and its boss at full hit points.
+    /// Sets the stage with a fresh fever count and its boss at full hit points; the enemies on the
+    /// field stay, as they stay on the screen.
     /// </summary>
     private void SetStage(int stageId)
     {
         data.stageId = stageId;
         master = MasterDataManager.Instance.Get<MasterStage>().Get(stageId);
-        data.enemies = new List<EnemyData>();
         data.feverCount = 0;
         data.startEffectComplete = false;
 

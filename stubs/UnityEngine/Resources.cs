@@ -65,16 +65,20 @@ namespace UnityEngine
 			return null;
 		}
 
+		static readonly Dictionary<string, Type> scripts = new Dictionary<string, Type>();
+
 		static Type FindType(string name)
 		{
+			if (scripts.TryGetValue(name, out var found)) return found;
 			foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
 			{
 				foreach (var t in assembly.GetTypes())
 				{
-					if ((t.Name == name || t.FullName == name) && typeof(ScriptableObject).IsAssignableFrom(t)) return t;
+					if ((t.Name == name || t.FullName == name) && typeof(ScriptableObject).IsAssignableFrom(t)) found = t;
 				}
 			}
-			return null;
+			if (found != null) scripts[name] = found;
+			return found;
 		}
 
 		// The length of a PCM .wav from its header; 0 for a blank placeholder.
