@@ -10,6 +10,8 @@
 //                         takes the rest of the line. A returned value is printed.
 //   toggle Type.field     flips the Toggle held in that field (its onValueChanged runs the wiring)
 //   type Type.field TEXT  puts TEXT (maybe empty) into the InputField held in that field
+//   quick Type.Method [args]  the same call with no frames after it: the next command comes at
+//                         once, as a double tap's second tap
 //   wait SECONDS          runs frames for that long
 //   pause / resume        the app leaves / comes back (OnApplicationPause)
 //   screen                prints each active object showing a non-empty Text: its path and text
@@ -44,6 +46,9 @@ public static class Commands
 		switch (words[0]) {
 			case "quit":
 				return false;
+			case "quick":
+				Call(words[1], words.Skip(2).ToArray());
+				return true;
 			case "wait":
 				EngineLoop.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
 				return true;

@@ -76,7 +76,6 @@ public class Boss : EventDispatcher, IInitialize
     {
         status = BossStatus.Initialize;
         data = SaveDataManager.Instance.Load<UserBossData>();
-        data.Initialize();
 
         if (data.id != 0) {
             name = GetBossName();

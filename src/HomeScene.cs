@@ -26,16 +26,20 @@ public class HomeScene : MonoBehaviour
 		Purchaser.Instance.Initialize();
 
 		Advertisement.Initialize();
+		Advertisement.ShowBannaer();
 		Scene.Initialize();
 
 		HomeSceneScreenManager.Instance.Initialize();
 		Field.Instance.Initialize();
 
-		// A new game opens with the opening story (story 1).
-		if (User.Instance.IsOpeningComplete()) {
-			HomeSceneScreenManager.Instance.GetScreen<StageScreen>().Show();
-		} else {
+		// A new game opens with the opening story (story 1); a start left before the stage's start
+		// story was read (in story status) plays that story, as StoryScreen.ChangeNextScreen does.
+		if (!User.Instance.IsOpeningComplete()) {
 			Story.Instance.Start(1);
+		} else if (User.Instance.Status == UserStatus.Story && Stage.Instance.GetStageStartStoryId() != 0) {
+			Story.Instance.Start(Stage.Instance.GetStageStartStoryId());
+		} else {
+			HomeSceneScreenManager.Instance.GetScreen<StageScreen>().Show();
 		}
 	}
 
@@ -48,11 +52,13 @@ public class HomeScene : MonoBehaviour
 	}
 
 	/// <summary>
-	/// DataSaveTimer.onTimer: saves what the battle changes without saving (money, charge, enemies).
+	/// DataSaveTimer.onTimer: saves what the battle changes without saving (money, items, charge,
+	/// enemies).
 	/// </summary>
 	public void OnDataSaveTimer()
 	{
 		Cashier.Instance.Save();
+		User.Instance.Save();
 		Finisher.Instance.Save();
 		Stage.Instance.Save();
 	}

@@ -210,11 +210,16 @@ public class Stage : EventDispatcher, IInitialize
     /// </summary>
     public void SetNextStageData()
     {
-        SetStage(data.stageId < FINAL_STAGE_ID ? data.stageId + 1 : ENDRESS_STAGE_ID);
+        int stageId = data.stageId;
+        SetStage(stageId < FINAL_STAGE_ID ? stageId + 1 : ENDRESS_STAGE_ID);
         MovieReward.Instance.ClearConditionFlags();
 
-        // The new stage's start story, if any, plays before it.
-        User.Instance.Status = UserStatus.Story;
+        // A new stage's start story, if any, plays before it; the endless stage repeating is no
+        // new stage.
+        if (data.stageId != stageId)
+        {
+            User.Instance.Status = UserStatus.Story;
+        }
         User.Instance.Save();
         // The result's share rewards are money added without saving.
         Cashier.Instance.Save();
