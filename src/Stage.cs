@@ -42,6 +42,7 @@ public class Stage : EventDispatcher, IInitialize
     private MasterStageDto master;
     private bool inBattle;
     private bool reservedReadyFever;
+    private bool fieldHoldsEnemies;
 
     public Stage()
     {
@@ -78,11 +79,12 @@ public class Stage : EventDispatcher, IInitialize
     }
 
     /// <summary>
-    /// The enemies on the field, saved with the stage.
+    /// The enemies that enter when the field is shown: the saved ones until the first battle of
+    /// this run; after it the field keeps its own enemies from stage to stage, so none.
     /// </summary>
     public List<EnemyData> Enemies
     {
-        get { return data.enemies; }
+        get { return fieldHoldsEnemies ? new List<EnemyData>() : data.enemies; }
     }
 
     public int FeverCount
@@ -147,7 +149,7 @@ public class Stage : EventDispatcher, IInitialize
             return;
         }
 
-        DispatchEvent(new StageEvent(StageEvent.APPER_ENEMY, new StageEventData(data.enemies)));
+        DispatchEvent(new StageEvent(StageEvent.APPER_ENEMY, new StageEventData(Enemies)));
         BeginBattle();
     }
 
@@ -155,6 +157,7 @@ public class Stage : EventDispatcher, IInitialize
     {
         data.startEffectComplete = true;
         inBattle = true;
+        fieldHoldsEnemies = true;
         Save();
         DispatchEvent(new StageEvent(StageEvent.BEGIN_BATTLE));
 

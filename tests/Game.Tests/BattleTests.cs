@@ -159,6 +159,23 @@ public class BattleTests
 		Assert.Equal(new[] { "4", "3000" }, Printed(output).TakeLast(2));
 	}
 
+	/// <summary>The enemies on the field go on into the next stage as its enemies: killing them
+	/// all there empties the stage's list, so none is left that the field no longer shows (a full
+	/// field, where no new one finds a slot, and a part-full one, where none may enter twice; in
+	/// fever, so that the field fills before the sweep).</summary>
+	[Theory]
+	[InlineData(45)]
+	[InlineData(20)]
+	public void TheFieldsEnemiesGoOnIntoTheNextStage(int enemies)
+	{
+		using var game = Battle(3, STARTED, hp: "100", max: "1500", power: 30, enemies: enemies);
+		var sweep = new[] { 134, 69, 4, -61, -126, -191 }.SelectMany((y, row) => Enumerable.Range(0, row % 2 == 0 ? 7 : 8)
+			.Select(j => "quick AttackInputArea.OnAttack " + (320 + (row % 2 == 0 ? -195 : -228) + 65 * j) + " " + (568 + y)));
+		game.Run(new[] { "wait 1", SWIPE, "wait 8", "ResultScreen.OnNextButtonClick", "wait 9" }.Concat(sweep)
+			.Concat(new[] { "quick Stage.Save" }).ToArray());
+		Assert.Equal(0, EnemyCount(game));
+	}
+
 	/// <summary>Each endless boss keeps its level: a clear pays by the level (costs at level + 29)
 	/// and raises that boss's level; the next boss comes at its own level, also after a restart.</summary>
 	[Fact]
