@@ -61,6 +61,15 @@ public class Tutorial : EventDispatcher , IInitialize
 			return;	
 		}
 
+        TutorialProcessFactory factory = new TutorialProcessFactory();
+        BaseTutorialProcess process = factory.Create(id);
+        // When the process refuses to begin, no start event is dispatched and a running tutorial
+        // stays as it is.
+        if (!process.CanBegin())
+        {
+            return;
+        }
+
 		// The native ad stays hidden while a tutorial runs and is shown again in Complete.
 		if(NativeAdvertisement.Instance != null)
 		{
@@ -68,15 +77,7 @@ public class Tutorial : EventDispatcher , IInitialize
 		}
 
         this.tutorialId = id;
-
-        TutorialProcessFactory factory = new TutorialProcessFactory();
-        this.process = factory.Create(this.tutorialId);
-        // When the process refuses to begin, no start event is dispatched and no tutorial runs.
-        if (!this.process.CanBegin())
-        {
-            this.process = null;
-            return;
-        }
+        this.process = process;
 
         // 開始イベント
         this.DispatchEvent(new TutorialEvent("start", new TutorialEventData(this.tutorialId)));

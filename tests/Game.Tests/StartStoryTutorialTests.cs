@@ -99,11 +99,12 @@ public class StartStoryTutorialTests
 	[Fact]
 	public void FinisherTutorial_BeginsAtFullCharge_AndOnlyItsCompletionLetsTheFinisherFire()
 	{
-		// The fever tutorial is not done, but fever is waiting: the power drops don't begin it.
+		// The fever tutorial is not done, but fever is waiting: the power drops don't begin it, and
+		// one that arrives while the finisher tutorial runs leaves that tutorial as it is.
 		using var game = Prepared(stageId: 1, bossId: 1, hitpoint: 1500, power: 28, tutorials: "1");
 		string[] shown = Play(game,
 			"wait 3", TAP, "wait 3", "screen",
-			SWIPE, "wait 3", "screen",
+			"Tutorial.Begin 2", SWIPE, "wait 3", "screen",
 			"TutorialScreen.OnClickNextButton", "TutorialScreen.OnClickNextButton", "screen",
 			"TutorialScreen.OnClickCloseButton", SWIPE, "wait 3", TAP, "wait 3", "screen");
 		AssertTutorial(shown[0], "パワーが満タンになった！", next: true, close: false);
