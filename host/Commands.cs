@@ -5,7 +5,8 @@
 //                         a button on it would (a hidden one only for what a button outside it calls,
 //                         Scenes.CALLED_FROM_OUTSIDE: the footer's StageScreen.OnHomeButtonClick,
 //                         OptionScreen.Show), or on the static Instance of a class that is no
-//                         component; two numbers make a position
+//                         component; a tap blocked in the game (a CanvasGroup, a disabled
+//                         EventTrigger, a tap area not shown) is refused; two numbers make a position
 //                         (PointerEventData, Vector2); true/false a bool; a last string parameter
 //                         takes the rest of the line. A returned value is printed.
 //   toggle Type.field     flips the Toggle held in that field (its onValueChanged runs the wiring)
@@ -116,8 +117,13 @@ public static class Commands
 				continue;
 			}
 			object result;
+			bool outside = Scenes.CALLED_FROM_OUTSIDE.Contains(type.Name + "." + name);
+			object receiver = method.IsStatic ? null : Live(type, outside);
+			if (receiver is Component && !outside) {
+				CheckReached((Component)receiver, method);
+			}
 			try {
-				result = method.Invoke(method.IsStatic ? null : Live(type, Scenes.CALLED_FROM_OUTSIDE.Contains(type.Name + "." + name)), values);
+				result = method.Invoke(receiver, values);
 			} catch (TargetInvocationException e) {
 				ExceptionDispatchInfo.Capture(e.InnerException).Throw();
 				throw;
@@ -128,6 +134,30 @@ public static class Commands
 			return;
 		}
 		throw new CommandError("no public " + target + " taking (" + string.Join(" ", args) + ")");
+	}
+
+	/// <summary>
+	/// A tap reaches a method on a scene object as the EventSystem would let it: not through a
+	/// CanvasGroup that blocks raycasts, not through a disabled EventTrigger (its callbacks take
+	/// BaseEventData), and not before the object that takes the tap (Scenes.TAPPED_ON) shows.
+	/// </summary>
+	private static void CheckReached(Component target, MethodInfo method)
+	{
+		string name = target.GetType().Name + "." + method.Name;
+		for (var t = target.transform; t != null; t = t.parent) {
+			var group = t.GetComponent<CanvasGroup>();
+			if (group != null && !group.blocksRaycasts) {
+				throw new CommandError(name + ": input is blocked (" + t.name + ")");
+			}
+		}
+		var trigger = target.GetComponent<EventTrigger>();
+		if (trigger != null && !trigger.enabled && method.GetParameters().Any(p => p.ParameterType == typeof(BaseEventData))) {
+			throw new CommandError(name + ": its EventTrigger is off");
+		}
+		string field;
+		if (Scenes.TAPPED_ON.TryGetValue(name, out field) && !((Component)SceneBuilder.Get(target, field)).gameObject.activeInHierarchy) {
+			throw new CommandError(name + ": " + field + " is not shown");
+		}
 	}
 
 	/// <summary>The arguments for parameters from the words, or null when they do not fit.</summary>

@@ -24,6 +24,11 @@ public static class Scenes
 		"StageScreen.OnCollectionItemButtonClick", "StageScreen.OnFeverButtonClick", "OptionScreen.Show",
 	};
 
+	/// <summary>The methods whose tap lands on an object that a field of theirs holds.</summary>
+	public static readonly Dictionary<string, string> TAPPED_ON = new Dictionary<string, string> {
+		{ "StoryScreen.OnClick", "inputArea" },
+	};
+
 	/// <summary>Boss ids with a cut-in prefab, a clear filter sprite and a collection entry.</summary>
 	private const int BOSS_COUNT = 25;
 
@@ -384,7 +389,7 @@ public static class Scenes
 		Wire(dataSaveTimer, "onTimer", boot.OnDataSaveTimer);
 		foreach (var id in new[] { EventTriggerType.PointerDown, EventTriggerType.BeginDrag, EventTriggerType.Drag }) {
 			var entry = new EventTrigger.Entry { eventID = id };
-			entry.callback.AddListener(data => attackInputArea.OnAttack((PointerEventData)data));
+			entry.callback.AddListener(attackInputArea.OnAttack);
 			attackTrigger.triggers.Add(entry);
 		}
 

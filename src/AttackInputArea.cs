@@ -34,9 +34,10 @@ public class AttackInputArea : MonoBehaviour, IEventSystemHandler, IPointerEnter
 	/// <summary>
 	/// The EventTrigger's PointerDown, BeginDrag and Drag entries: attacks at the pointer.
 	/// </summary>
-	public void OnAttack(PointerEventData e) {
-		HomeSceneScreenManager.Instance.GetEffect<AttackEffect>().Play(e.position);
-		Attack.Instance.Do(e.position);
+	public void OnAttack(BaseEventData e) {
+		Vector2 position = ((PointerEventData)e).position;
+		HomeSceneScreenManager.Instance.GetEffect<AttackEffect>().Play(position);
+		Attack.Instance.Do(position);
 	}
 
 }

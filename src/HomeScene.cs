@@ -32,10 +32,14 @@ public class HomeScene : MonoBehaviour
 		HomeSceneScreenManager.Instance.Initialize();
 		Field.Instance.Initialize();
 
-		// A new game opens with the opening story (story 1); a start left before the stage's start
-		// story was read (in story status) plays that story, as StoryScreen.ChangeNextScreen does.
+		// A new game opens with the opening story (story 1); a start left on the result plays the
+		// stage's complete story (Stage has moved on when there is none), and one left before the
+		// stage's start story was read (in story status) plays that story, as
+		// StoryScreen.ChangeNextScreen does.
 		if (!User.Instance.IsOpeningComplete()) {
 			Story.Instance.Start(1);
+		} else if (Boss.Instance.IsDead()) {
+			Story.Instance.Start(Stage.Instance.GetStageCompleteStoryId(), false);
 		} else if (User.Instance.Status == UserStatus.Story && Stage.Instance.GetStageStartStoryId() != 0) {
 			Story.Instance.Start(Stage.Instance.GetStageStartStoryId());
 		} else {
@@ -64,12 +68,14 @@ public class HomeScene : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Leaving the app shows an interstitial; on the return the ads follow up and the review and
-	/// in-battle LINE share rewards are paid (each only when its own share or review was made).
+	/// Leaving the app saves the battle and shows an interstitial; on the return the ads follow up
+	/// and the review and in-battle LINE share rewards are paid (each only when its own share or
+	/// review was made).
 	/// </summary>
 	void OnApplicationPause(bool pauseStatus)
 	{
 		if (pauseStatus) {
+			OnDataSaveTimer();
 			InterstitialAdvertisement.Instance.ShowLeave();
 		} else {
 			InterstitialAdvertisement.Instance.OnActive();

@@ -123,8 +123,9 @@ public class Stage : EventDispatcher, IInitialize
         else
         {
             master = MasterDataManager.Instance.Get<MasterStage>().Get(data.stageId);
-            // The app was left after the boss died (its reward is given): go on to the next stage.
-            if (Boss.Instance.IsDead())
+            // The app was left after the boss died (its reward is given): go on to the next stage,
+            // or to the stage's complete story first (HomeScene).
+            if (Boss.Instance.IsDead() && GetStageCompleteStoryId() == 0)
             {
                 SetNextStageData();
             }
@@ -165,8 +166,9 @@ public class Stage : EventDispatcher, IInitialize
     }
 
     /// <summary>
-    /// One tutorial a battle: attack at the first; shop, then collection, once the collection
-    /// button shows (after the first round); endless mode in the endless stage.
+    /// One tutorial a battle: attack at the first; the finisher's again at a full charge left
+    /// before it ended; shop, then collection, once the collection
+    /// button shows (after the first round); endless mode with the first senior.
     /// </summary>
     private void BeginTutorial()
     {
@@ -174,6 +176,11 @@ public class Stage : EventDispatcher, IInitialize
         if (!tutorial.IsComplete(1))
         {
             tutorial.Begin(1);
+        }
+        else if (!tutorial.IsComplete(3) && Finisher.Instance.IsPowerMax())
+        {
+            // A full charge whose tutorial was left unfinished: no kill charges it again.
+            Field.Instance.GetHero().UpdateCharge(true);
         }
         else if (!IsFirstRound() && !tutorial.IsComplete(4))
         {
@@ -183,9 +190,21 @@ public class Stage : EventDispatcher, IInitialize
         {
             tutorial.Begin(5);
         }
-        else if (IsEndress())
+        else
         {
-            tutorial.Begin(6);
+            BeginEndlessModeTutorial();
+        }
+    }
+
+    /// <summary>
+    /// The endless mode tutorial begins once a senior is on the field, so that the drop item
+    /// tutorial follows it (Tutorial.Complete).
+    /// </summary>
+    private void BeginEndlessModeTutorial()
+    {
+        if (IsExistsSenior() && !Tutorial.Instance.IsRuning())
+        {
+            Tutorial.Instance.Begin(6);
         }
     }
 
@@ -245,10 +264,7 @@ public class Stage : EventDispatcher, IInitialize
         int hitpointLevel = stageId;
         if (IsEndress())
         {
-            // The endless boss changes with each clear, starting from the stage's own boss.
-            List<int> bossIds = MasterDataManager.Instance.Get<MasterStage>().GetList(1)
-                .Select(i => i.bossId).Concat(new[] { master.bossId }).Distinct().ToList();
-            bossId = bossIds[(bossIds.IndexOf(master.bossId) + data.endressStageClearCount) % bossIds.Count];
+            // The endless boss comes back one level higher after each clear (Boss.Die).
             level = Boss.Instance.GetEndressBossData(bossId).level;
             hitpointLevel = Math.Min(level + ENDRESS_LEVEL_OFFSET, MAX_LEVEL);
             GameAnalytics.BossLevel(bossId, level);
@@ -294,6 +310,7 @@ public class Stage : EventDispatcher, IInitialize
             entries.Add(enemy);
         }
         DispatchEvent(new StageEvent(StageEvent.APPER_ENEMY, new StageEventData(entries)));
+        BeginEndlessModeTutorial();
     }
 
     public void EntryMaxEnemy()

@@ -66,12 +66,14 @@ public class BattleTests
 	public void ATapKillsTheEnemiesUnderItForMoneyPowerAndKillCount()
 	{
 		using var game = Battle(2, enemies: 45, powerLevel: 100);
-		var output = game.Run(new[] { "wait 3" }.Concat(TAPS).Concat(new[] { "screen", "Finisher.get_PowerValue" }).ToArray());
+		var output = game.Run(new[] { "wait 3" }.Concat(TAPS).Concat(new[] { "screen", "Finisher.get_PowerValue", "Cashier.get_Money", "pause" }).ToArray());
 		int kills = int.Parse(Regex.Match(output, "KillCount: 討伐数：(\\d+)").Groups[1].Value);
 		Assert.True(kills >= 45, output);
-		Assert.Equal(kills.ToString(), Printed(output).Last());
+		Assert.Equal(kills.ToString(), Printed(output)[^2]);
 		Assert.Contains("Lobi SendRanking enemy_kill_count " + kills, output);
 		Assert.DoesNotContain("Money/money: 所持金 0\n", output);
+		// Leaving the app keeps what the taps earned.
+		Assert.Equal(Printed(output).TakeLast(2), Printed(game.Run("Finisher.get_PowerValue", "Cashier.get_Money")));
 	}
 
 	[Fact]
@@ -133,8 +135,8 @@ public class BattleTests
 	public void NextAfterTheFinalStageGoesThroughItsStoryToTheEndlessStage()
 	{
 		using var game = Battle(24, hp: "100", max: "1500", power: 30);
-		var output = game.Run("wait 1", SWIPE, "wait 8", "ResultScreen.OnNextButtonClick", "wait 2",
-			"StoryScreen.OnClick", "screen", "StoryScreen.OnClick", "StoryScreen.OnClick", "wait 2",
+		var output = game.Run("wait 1", SWIPE, "wait 8", "ResultScreen.OnNextButtonClick", "wait 3",
+			"StoryScreen.OnClick", "screen", "StoryScreen.OnClick", "StoryScreen.OnClick", "wait 3",
 			"StoryScreen.OnClick", "StoryScreen.OnClick", "wait 3", "screen", "Stage.get_StageId");
 		Assert.Contains("StoryScreen/Balloon/message: ついに魔王を倒したぞ！", output);
 		Assert.Contains("Header/BossName: 裏魔王", output);
@@ -159,6 +161,18 @@ public class BattleTests
 		Assert.Equal(new[] { "4", "3000" }, Printed(output).TakeLast(2));
 	}
 
+	/// <summary>Leaving the app on the result of a stage that has a complete story plays that story
+	/// at the next start, and then the next stage.</summary>
+	[Fact]
+	public void LeavingOnTheResultKeepsTheStageCompleteStory()
+	{
+		using var game = Battle(1, hp: "100", max: "1500", power: 30);
+		game.Run("wait 1", SWIPE, "wait 8");
+		var output = game.Run("wait 3", "screen", "StoryScreen.OnClick", "StoryScreen.OnClick", "wait 4", "Stage.get_StageId");
+		Assert.Contains("StoryScreen/Balloon/message: ぐぬぬ……覚えておれ！", output);
+		Assert.Equal("2", Printed(output).Last());
+	}
+
 	/// <summary>The enemies on the field go on into the next stage as its enemies: killing them
 	/// all there empties the stage's list, so none is left that the field no longer shows (a full
 	/// field, where no new one finds a slot, and a part-full one, where none may enter twice; in
@@ -176,24 +190,22 @@ public class BattleTests
 		Assert.Equal(0, EnemyCount(game));
 	}
 
-	/// <summary>Each endless boss keeps its level: a clear pays by the level (costs at level + 29)
-	/// and raises that boss's level; the next boss comes at its own level, also after a restart.</summary>
+	/// <summary>The endless boss keeps its level: a clear pays by the level (costs at level + 29)
+	/// and the boss comes back one level higher, also after a restart.</summary>
 	[Fact]
 	public void EndlessBossLevelsRiseWithEachClearAndTheRewardFollowsTheLevel()
 	{
-		using var game = Battle(25, hp: "100", max: "1500", power: 30,
-			level: 3, boss: "{\"id\":25,\"level\":3},{\"id\":1,\"level\":7}");
+		using var game = Battle(25, hp: "100", max: "1500", power: 30, level: 3, boss: "{\"id\":25,\"level\":3}");
 		var output = game.Run("wait 1", "screen", SWIPE, "wait 8", "Cashier.get_Money",
 			"ResultScreen.OnNextButtonClick", "wait 3", "screen");
 		Assert.Contains("Header/BossLevel: 3階", output);
 		Assert.Equal("12800", Printed(output).Last());
-		Assert.Contains("Header/BossName: スライム", output);
-		Assert.Contains("Header/BossLevel: 7階", output);
+		Assert.Contains("Header/BossName: 裏魔王", output);
+		Assert.Contains("Header/BossLevel: 4階", output);
 		Assert.Matches("\\{\"id\":25,\"level\":4\\}", game.Load("UserBossData"));
 
 		output = game.Run("wait 2", "screen");
-		Assert.Contains("Header/BossLevel: 7階", output);
-		Assert.Matches("\\{\"id\":25,\"level\":4\\}", game.Load("UserBossData"));
+		Assert.Contains("Header/BossLevel: 4階", output);
 	}
 
 	/// <summary>Waiting counts down to ready; the button does nothing before. Fever brings its

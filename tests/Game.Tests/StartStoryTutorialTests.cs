@@ -106,13 +106,20 @@ public class StartStoryTutorialTests
 			"wait 3", TAP, "wait 3", "screen",
 			"Tutorial.Begin 2", SWIPE, "wait 3", "screen",
 			"TutorialScreen.OnClickNextButton", "TutorialScreen.OnClickNextButton", "screen",
-			"TutorialScreen.OnClickCloseButton", SWIPE, "wait 3", TAP, "wait 3", "screen");
+			"TutorialScreen.OnClickCloseButton", SWIPE, "wait 3", "screen");
 		AssertTutorial(shown[0], "パワーが満タンになった！", next: true, close: false);
 		Assert.Equal("1500", Text(shown[1], BOSS_HITPOINT));
 		AssertTutorial(shown[2], "フィニッシャーで魔王にダメージを与えよう", next: false, close: true);
 		Assert.Null(Text(shown[3], TUTORIAL));
 		Assert.NotEqual("1500", Text(shown[3], BOSS_HITPOINT));
 		Assert.Equal("[1,3]", Saved(game, "UserTutorialData", "completeTutorials"));
+	}
+
+	[Fact]
+	public void FinisherTutorial_LeftUnfinishedAtFullCharge_BeginsAgainAtTheNextStart()
+	{
+		using var game = Prepared(stageId: 1, bossId: 1, hitpoint: 1500, power: 30, tutorials: "1,2");
+		AssertTutorial(Play(game, "wait 3", "screen")[0], "パワーが満タンになった！", next: true, close: false);
 	}
 
 	[Fact]
@@ -143,20 +150,22 @@ public class StartStoryTutorialTests
 	[Theory]
 	[InlineData(true)]
 	[InlineData(false)]
-	public void EndlessModeTutorial_BeginsInTheEndlessStage_AndChainsIntoTheDropItemTutorialWhenASeniorIsOnTheField(bool senior)
+	public void EndlessModeTutorial_BeginsInTheEndlessStageWithASenior_AndChainsIntoTheDropItemTutorial(bool senior)
 	{
 		using var game = Prepared(stageId: 25, bossId: 25, hitpoint: 99999, power: 0, tutorials: "1,2,3,4,5", startEffect: false, enemyType: senior ? 2 : 1);
-		string[] shown = Play(game,
-			"wait 5", "screen", "TutorialScreen.OnClickNextButton", "TutorialScreen.OnClickCloseButton", "screen",
-			senior ? "TutorialScreen.OnClickCloseButton" : "", "screen");
-		AssertTutorial(shown[0], "ここからはエンドレスモード！", next: true, close: false);
+		string[] shown = Play(game, senior
+			? new[] { "wait 5", "screen", "TutorialScreen.OnClickNextButton", "TutorialScreen.OnClickCloseButton", "screen",
+				"TutorialScreen.OnClickCloseButton", "screen" }
+			: new[] { "wait 5", "screen" });
 		if (senior) {
+			AssertTutorial(shown[0], "ここからはエンドレスモード！", next: true, close: false);
 			AssertTutorial(shown[1], "強い敵を倒すとアイテムを落とすことがあるよ", next: false, close: true);
 			Assert.Null(Text(shown[2], TUTORIAL));
 			Assert.Equal("[1,2,3,4,5,6,7]", Saved(game, "UserTutorialData", "completeTutorials"));
 		} else {
-			Assert.Null(Text(shown[1], TUTORIAL));
-			Assert.Equal("[1,2,3,4,5,6]", Saved(game, "UserTutorialData", "completeTutorials"));
+			// A full field of normal enemies: no senior yet, so the tutorial waits.
+			Assert.Null(Text(shown[0], TUTORIAL));
+			Assert.Equal("[1,2,3,4,5]", Saved(game, "UserTutorialData", "completeTutorials"));
 		}
 
 		// Never again, on the next start's battle.
