@@ -113,7 +113,7 @@ public static class SceneBuilder
 
 	private static bool IsSerialized(FieldInfo field)
 	{
-		return !field.IsInitOnly && !field.IsNotSerialized
+		return !field.IsInitOnly && !field.IsDefined(typeof(NonSerializedAttribute), false)
 			&& (field.IsPublic || field.IsDefined(typeof(SerializeField), true));
 	}
 
