@@ -206,6 +206,7 @@ public class BattleTests
 
 		output = game.Run("wait 2", "screen");
 		Assert.Contains("Header/BossLevel: 4階", output);
+		Assert.Matches("\\{\"id\":25,\"level\":4\\}", game.Load("UserBossData"));
 	}
 
 	/// <summary>Waiting counts down to ready; the button does nothing before. Fever brings its

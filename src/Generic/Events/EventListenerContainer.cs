@@ -65,11 +65,9 @@ namespace Generic.Events
 				return;	
 			}
 
-			// A new list is stored, so a dispatch under way goes on over the list it took.
-			var list = new List<EventListener>(this.table[type]);
+			var list = this.table[type];
 			// Removing a listener that is not registered does nothing.
 			list.Remove(unityAction);
-			this.table[type] = list;
 		}
 
 		/// <summary>
