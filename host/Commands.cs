@@ -1,12 +1,14 @@
 // Does Unity's part: hands the loaded scene what the player does, one command a line, as the
 // EventSystem and the Inspector wiring of buttons, toggles and input fields would, and lets time
 // pass. Commands:
-//   Type.Method [args]    calls that public method on the scene's active object of that type, as
-//                         a button on it would (a hidden one only for what a button outside it calls,
-//                         Scenes.CALLED_FROM_OUTSIDE: the footer's StageScreen.OnHomeButtonClick,
-//                         OptionScreen.Show), or on the static Instance of a class that is no
-//                         component; a tap blocked in the game (a CanvasGroup, a disabled
-//                         EventTrigger, a tap area not shown) is refused; two numbers make a position
+//   Type.Method [args]    a method that a scene button's onClick calls is a touch on that button:
+//                         it goes through the button's pointer handler (its disabled state and its
+//                         guard against repeat taps apply). Another public method is called on the
+//                         scene's active object of that type, as its input area or trigger would, or
+//                         on the static Instance of a class that is no component. A tap is refused,
+//                         with the reason, where its object or a parent is hidden, a CanvasGroup
+//                         above it blocks raycasts, an image the scene draws over it covers it
+//                         (Scenes.COVERS), or its EventTrigger is off; two numbers make a position
 //                         (PointerEventData, Vector2); true/false a bool; a last string parameter
 //                         takes the rest of the line. A returned value is printed.
 //   toggle Type.field     flips the Toggle held in that field (its onValueChanged runs the wiring)
@@ -26,6 +28,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
@@ -117,9 +120,13 @@ public static class Commands
 				continue;
 			}
 			object result;
-			bool outside = Scenes.CALLED_FROM_OUTSIDE.Contains(type.Name + "." + name);
-			object receiver = method.IsStatic ? null : Live(type, outside);
-			if (receiver is Component && !outside) {
+			var buttons = method.IsStatic ? new List<ImageButton>() : ButtonsFor(type, name);
+			if (buttons.Count > 0) {
+				Touch(buttons);
+				return;
+			}
+			object receiver = method.IsStatic ? null : Live(type);
+			if (receiver is Component) {
 				CheckReached((Component)receiver, method);
 			}
 			try {
@@ -136,28 +143,77 @@ public static class Commands
 		throw new CommandError("no public " + target + " taking (" + string.Join(" ", args) + ")");
 	}
 
+	/// <summary>The scene's buttons whose onClick calls that method of that type, in drawing order.</summary>
+	private static List<ImageButton> ButtonsFor(Type type, string name)
+	{
+		var listeners = typeof(UnityEventBase).GetField("listeners", BindingFlags.Instance | BindingFlags.NonPublic);
+		return EngineLoop.AllGameObjects.Where(go => go.transform.root.name != Scenes.PREFABS)
+			.Select(go => go.GetComponent<ImageButton>())
+			.Where(button => button != null && ((List<Delegate>)listeners.GetValue(SceneBuilder.Get(button, "onClick")))
+				.Any(call => call.Method.Name == name && type.IsInstanceOfType(call.Target)))
+			.ToList();
+	}
+
+	/// <summary>
+	/// Touches the topmost of the buttons that a tap reaches, through its pointer handler; refused
+	/// with the topmost's reason when none is reached.
+	/// </summary>
+	private static void Touch(List<ImageButton> buttons)
+	{
+		buttons.Reverse();
+		var reasons = buttons.Select(button => Refusal(button)
+			?? (((Image)SceneBuilder.Get(button, "image")).raycastTarget ? null : PathOf(button.transform) + " takes no taps")).ToList();
+		int reached = reasons.IndexOf(null);
+		if (reached < 0) {
+			throw new CommandError(reasons[0]);
+		}
+		var pressed = buttons[reached];
+		bool ignored = (bool)SceneBuilder.Get(pressed, "ignoreClick");
+		pressed.OnPointerDown(new PointerEventData(EventSystem.current));
+		if (pressed.Disabled || ignored) {
+			throw new CommandError(PathOf(pressed.transform) + (ignored ? " ignores a repeat tap" : " is disabled"));
+		}
+	}
+
 	/// <summary>
 	/// A tap reaches a method on a scene object as the EventSystem would let it: not through a
-	/// CanvasGroup that blocks raycasts, not through a disabled EventTrigger (its callbacks take
-	/// BaseEventData), and not before the object that takes the tap (Scenes.TAPPED_ON) shows.
+	/// disabled EventTrigger (its callbacks take BaseEventData), and not before the object that
+	/// takes the tap (itself, or the one named in Scenes.TAPPED_ON) is reached.
 	/// </summary>
 	private static void CheckReached(Component target, MethodInfo method)
 	{
 		string name = target.GetType().Name + "." + method.Name;
-		for (var t = target.transform; t != null; t = t.parent) {
-			var group = t.GetComponent<CanvasGroup>();
-			if (group != null && !group.blocksRaycasts) {
-				throw new CommandError(name + ": input is blocked (" + t.name + ")");
-			}
-		}
 		var trigger = target.GetComponent<EventTrigger>();
 		if (trigger != null && !trigger.enabled && method.GetParameters().Any(p => p.ParameterType == typeof(BaseEventData))) {
 			throw new CommandError(name + ": its EventTrigger is off");
 		}
 		string field;
-		if (Scenes.TAPPED_ON.TryGetValue(name, out field) && !((Component)SceneBuilder.Get(target, field)).gameObject.activeInHierarchy) {
-			throw new CommandError(name + ": " + field + " is not shown");
+		var tapped = Scenes.TAPPED_ON.TryGetValue(name, out field) ? (Component)SceneBuilder.Get(target, field) : target;
+		string refused = Refusal(tapped);
+		if (refused != null) {
+			throw new CommandError(name + ": " + refused);
 		}
+	}
+
+	/// <summary>
+	/// Why a tap does not reach the object: it or a parent is hidden, a CanvasGroup above it blocks
+	/// raycasts, or a cover (Scenes.COVERS) shown in its canvas is drawn after it; null when it does.
+	/// </summary>
+	private static string Refusal(Component target)
+	{
+		if (!target.gameObject.activeInHierarchy) {
+			return PathOf(target.transform) + " is not shown";
+		}
+		for (var t = target.transform; t != null; t = t.parent) {
+			var group = t.GetComponent<CanvasGroup>();
+			if (group != null && !group.blocksRaycasts) {
+				return "input is blocked (" + t.name + ")";
+			}
+		}
+		var drawn = EngineLoop.AllGameObjects.ToList();
+		var cover = drawn.Skip(drawn.IndexOf(target.gameObject) + 1).FirstOrDefault(go => Scenes.COVERS.Contains(go.name)
+			&& go.activeInHierarchy && go.transform.root == target.transform.root && !PathOf(go.transform).StartsWith(PathOf(target.transform) + "/"));
+		return cover == null ? null : "covered by " + PathOf(cover.transform);
 	}
 
 	/// <summary>The arguments for parameters from the words, or null when they do not fit.</summary>
@@ -205,40 +261,29 @@ public static class Commands
 	{
 		int dot = target.LastIndexOf('.');
 		var type = TypeNamed(target.Substring(0, dot));
-		return SceneBuilder.Get(Live(type, false), target.Substring(dot + 1));
+		return SceneBuilder.Get(Live(type), target.Substring(dot + 1));
 	}
 
 	private static Type TypeNamed(string name)
 	{
-		var type = typeof(HomeSceneScreenManager).Assembly.GetTypes().FirstOrDefault(t => t.FullName == name)
-			?? AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes()).FirstOrDefault(t => t.FullName == name);
+		var type = typeof(HomeSceneScreenManager).Assembly.GetType(name) ?? typeof(GameObject).Assembly.GetType(name);
 		if (type == null) {
 			throw new CommandError("unknown type: " + name);
 		}
 		return type;
 	}
 
-	/// <summary>
-	/// The scene's active object of a component type (with hidden, else a hidden one; prefab
-	/// templates are no scene objects); for another class, its static Instance.
-	/// </summary>
-	private static object Live(Type type, bool hidden)
+	/// <summary>The scene's active object of a component type; for another class, its static Instance.</summary>
+	private static object Live(Type type)
 	{
 		if (typeof(Component).IsAssignableFrom(type)) {
 			var found = UnityEngine.Object.FindObjectOfType(type);
-			if (found != null) {
-				return found;
+			if (found == null) {
+				throw new CommandError("no active " + type.Name + " in the scene");
 			}
-			foreach (var go in hidden ? EngineLoop.AllGameObjects : new GameObject[0]) {
-				var component = go.GetComponent(type);
-				if (component != null && go.transform.root.name != Scenes.PREFABS) {
-					return component;
-				}
-			}
-			throw new CommandError("no active " + type.Name + " in the scene");
+			return found;
 		}
-		var instance = type.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static)
-			?? type.GetProperty("instance", BindingFlags.Public | BindingFlags.Static);
+		var instance = type.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static);
 		if (instance == null) {
 			throw new CommandError(type.Name + " has no Instance");
 		}

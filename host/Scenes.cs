@@ -5,6 +5,7 @@
 // SceneBuilder.Fill. Nothing is drawn.
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -15,19 +16,16 @@ public static class Scenes
 	/// <summary>The inactive holder of the prefab templates, which are no scene objects.</summary>
 	public const string PREFABS = "Prefabs";
 
-	/// <summary>
-	/// The methods that buttons outside their object call (the footer's and the option button's):
-	/// a command reaches them while their object is hidden.
-	/// </summary>
-	public static readonly HashSet<string> CALLED_FROM_OUTSIDE = new HashSet<string> {
-		"StageScreen.OnHomeButtonClick", "StageScreen.OnShopButtonClick",
-		"StageScreen.OnCollectionItemButtonClick", "StageScreen.OnFeverButtonClick", "OptionScreen.Show",
-	};
-
 	/// <summary>The methods whose tap lands on an object that a field of theirs holds.</summary>
 	public static readonly Dictionary<string, string> TAPPED_ON = new Dictionary<string, string> {
 		{ "StoryScreen.OnClick", "inputArea" },
 	};
+
+	/// <summary>
+	/// The names of the images that, while they show, cover what is drawn before them: the
+	/// tutorial's dim layer, the fade overlay and the popups' backgrounds.
+	/// </summary>
+	public static readonly HashSet<string> COVERS = new HashSet<string> { "Dim", "Overlay", "Background" };
 
 	/// <summary>Boss ids with a cut-in prefab, a clear filter sprite and a collection entry.</summary>
 	private const int BOSS_COUNT = 25;
@@ -130,6 +128,7 @@ public static class Scenes
 
 		// Footer: the menu buttons.
 		var footer = Add<Footer>("Footer", canvas);
+		Add<CanvasGroup>(footer.gameObject);
 		var homeButton = Add<ImageButton>("HomeButton", footer.gameObject);
 		var shopButton = Add<ImageButton>("ShopButton", footer.gameObject);
 		var shopButton2 = Add<ImageButton>("ShopButton2", footer.gameObject);
@@ -153,6 +152,7 @@ public static class Scenes
 		// Screens (the stage screen first: GetScreen takes the first of a type).
 		var screens = Obj("Screens", canvas);
 		var stageScreen = Add<StageScreen>("StageScreen", screens, false);
+		Add<CanvasGroup>(stageScreen.gameObject);
 		// Header: the boss and the records.
 		var header = Obj("Header", stageScreen.gameObject);
 		var bossName = Add<Text>("BossName", header);
@@ -161,6 +161,8 @@ public static class Scenes
 		var maxDamage = Add<Text>("MaxDamage", header);
 		var bossLifeGauge = Add<BossLifeGauge>("BossLifeGauge", header);
 		var optionButton = Add<ImageButton>("OptionButton", header);
+		Button<ImageButton>("TwitterButton", header, stageScreen.OnTwitterButtonClick);
+		Button<ImageButton>("LineButton", header, stageScreen.OnLineButtonClick);
 
 		var timers = Obj("Timers", boot.gameObject);
 		var enemyEntryTimer = Add<EnemyEntryTimer>("EnemyEntryTimer", timers);
@@ -187,6 +189,7 @@ public static class Scenes
 
 		var storyScreen = Add<StoryScreen>("StoryScreen", screens, false);
 		Set(storyScreen, "balloon", Add<StoryBalloon>("Balloon", storyScreen.gameObject, false));
+		Set(storyScreen, "inputArea", Add<StoryInputArea>("InputArea", storyScreen.gameObject, false));
 		Set(storyScreen, "bossBustup", bossBustup);
 		Set(storyScreen, "fieldHero", hero);
 		Set(storyScreen, "partner", partner);
@@ -197,6 +200,14 @@ public static class Scenes
 		var shopMoney = Add<Text>("Money", shopScreen.gameObject);
 		Set(shopScreen, "textInitializer", FormatTexts(shopScreen.gameObject, ("SHOP_HEADER_MONEY_FORMAT", shopMoney)));
 		Set(shopScreen, "levelUp", Add<Animator>("LevelUp", shopScreen.gameObject, false));
+		Goods<GoodsListItemAttack>(shopScreen, "goodsAttack", ("buyButton", shopScreen.OnAttackLevelUpButtonClick));
+		Goods<GoodsListItemPowerLimit>(shopScreen, "goodsPowerLimit", ("buyButton", shopScreen.OnPowerLimitLevelUpButtonClick));
+		Goods<GoodsListItemFeverTime>(shopScreen, "goodsFeverTime", ("buyButton", shopScreen.OnFeverLimitTimeLevellUpButtonClick));
+		Goods<GoodsListItemIncome>(shopScreen, "goodIncome", ("buyButton", shopScreen.OnIncomeLevelUpButtonClick),
+			("chargeLevelUpButton", shopScreen.OnChargeIncomeLevelUpButtonClick),
+			("chargeLevel3UpAndFeverButton", shopScreen.OnChargeIncomeLevel3UpAndFeverButtonClick));
+		Goods<GoodsListItemFever>(shopScreen, "goodsFever", ("chageBuyButton", shopScreen.OnChargeFeverButtonClick));
+		Set(shopScreen, "review", Button<ImageButton>("Review", shopScreen.gameObject, shopScreen.OnClickReviewButton).gameObject);
 
 		var collectionItemScreen = Add<CollectionItemScreen>("CollectionItemScreen", screens, false);
 		var bossList = Add<CollectionItemBossList>("BossList", collectionItemScreen.gameObject);
@@ -211,6 +222,15 @@ public static class Scenes
 			items.Add(Add<CollectionItemListItem>("Item" + number, itemList.gameObject));
 		}
 		Set(itemList, "list", items);
+		Set(itemList, "returnButton", Button<TextButton>("ReturnButton", itemList.gameObject, collectionItemScreen.OnReturnButtonClick));
+		var detail = Add<CollectionItemDetail>("detail", itemList.gameObject);
+		Set(detail, "buyButton", Button<TextButton>("BuyButton", detail.gameObject, collectionItemScreen.OnBuyButtonClick));
+		Set(itemList, "detail", detail);
+		// The share buttons sit in the share button's object, shown only in endless mode.
+		var chearemButton = Add<ImageButton>("ChearemButton", collectionItemScreen.gameObject);
+		Button<ImageButton>("TwitterButton", chearemButton.gameObject, collectionItemScreen.OnTwitterButtonClick);
+		Button<ImageButton>("LineButton", chearemButton.gameObject, collectionItemScreen.OnLineButtonClick);
+		Set(collectionItemScreen, "chearemButton", chearemButton);
 		Set(collectionItemScreen, "bossList", bossList);
 		Set(collectionItemScreen, "collectionItemList", itemList);
 
@@ -222,6 +242,10 @@ public static class Scenes
 		Set(resultScreen, "money", Add<Text>("Money", result));
 		Set(resultScreen, "collectionItem", Add<Text>("CollectionItem", result));
 		Set(resultScreen, "message", Add<Text>("Message", result));
+		var confirmLayer = Obj("ConfirmLayer", result);
+		Button<TextButton>("ConfirmButton", confirmLayer, resultScreen.OnConfirmButton);
+		Set(resultScreen, "confirmLayer", confirmLayer);
+		Button<TextButton>("NextButton", result, resultScreen.OnNextButtonClick);
 		var resultCharacter = Add<ResultCharacter>("ResultCharacter", resultScreen.gameObject, false);
 		var resultBustup = Add<BossBustup>("BossBustup", resultCharacter.gameObject);
 		var resultBossImage = Add<SpriteRenderer>("BossImage", resultCharacter.gameObject);
@@ -229,9 +253,10 @@ public static class Scenes
 		Set(resultCharacter, "bossImage", resultBossImage);
 		Set(resultScreen, "resultCharacter", resultCharacter);
 		var shareLayer = Obj("ShareLayer", resultScreen.gameObject, false);
-		var twitterShareButton = Add<TextButton>("TwitterShareButton", shareLayer);
-		var lineShareButton = Add<TextButton>("LineShareButton", shareLayer);
-		var recommendGamesButton = Add<TextButton>("RecommendGamesButton", shareLayer);
+		var twitterShareButton = Button<TextButton>("TwitterShareButton", shareLayer, resultScreen.OnClickTwitterButton);
+		var lineShareButton = Button<TextButton>("LineShareButton", shareLayer, resultScreen.OnClickLineButton);
+		var recommendGamesButton = Button<TextButton>("RecommendGamesButton", shareLayer, resultScreen.OnClickRecommendGamesButton);
+		Button<TextButton>("OurGamesButton", shareLayer, resultScreen.OnClickOurGamesButton);
 		Set(recommendGamesButton, "textKey", "LABEL_RECOMMEND_GAMES");
 		Set(resultScreen, "shareLayer", shareLayer);
 		Set(resultScreen, "twitterShareButton", twitterShareButton);
@@ -240,6 +265,14 @@ public static class Scenes
 		Set(resultScreen, "textButtons", new[] { twitterShareButton, lineShareButton, recommendGamesButton });
 
 		var optionScreen = Add<OptionScreen>("OptionScreen", screens, false);
+		Add<CanvasGroup>(optionScreen.gameObject);
+		Set(optionScreen, "background", Add<Image>("Background", optionScreen.gameObject));
+		Button<TextButton>("CloseButton", optionScreen.gameObject, optionScreen.OnClickCloseButton);
+		Button<TextButton>("CreditButton", optionScreen.gameObject, optionScreen.OnCreditButtonClick);
+		Button<TextButton>("TOSButton", optionScreen.gameObject, optionScreen.OnTOSButtonClick);
+		Button<TextButton>("SCTButton", optionScreen.gameObject, optionScreen.OnSCTButtonClick);
+		Button<TextButton>("RankingButton", optionScreen.gameObject, optionScreen.OnRankingButtonClick);
+		Set(optionScreen, "serialCodeButton", Button<TextButton>("SerialCodeButton", optionScreen.gameObject, optionScreen.OnClickSerialCodeButton));
 		var version = Add<Text>("Version", optionScreen.gameObject);
 		Set(optionScreen, "textInitializer", FormatTexts(optionScreen.gameObject, ("VERSION_FORMAT", version)));
 		Set(optionScreen, "version", version);
@@ -254,23 +287,33 @@ public static class Scenes
 		notice.onValueChanged.AddListener(isOn => optionScreen.OnNoticeCheckBoxChange());
 
 		var serialCodePopup = Add<SerialCodePopup>("SerialCodePopup", screens, false);
+		Add<CanvasGroup>(serialCodePopup.gameObject);
+		Set(serialCodePopup, "background", Add<Image>("Background", serialCodePopup.gameObject));
+		Button<TextButton>("CompleteButton", serialCodePopup.gameObject, serialCodePopup.OnClickCompleteButton);
+		Button<TextButton>("CloseButton", serialCodePopup.gameObject, serialCodePopup.OnClickCloseButton);
 
 		var movieRewardScreen = Add<MovieRewardScreen>("MovieRewardScreen", screens, false);
 		var movieRewardTimer = Add<MovieRewardTimer>("Timer", movieRewardScreen.gameObject);
 		Wire(movieRewardTimer, "onTimer", movieRewardScreen.OnTimer);
 		Wire(movieRewardTimer, "onComplete", movieRewardScreen.OnCompleteTimer);
 		Set(movieRewardScreen, "timer", movieRewardTimer);
+		Button<TextButton>("YesButton", movieRewardScreen.gameObject, movieRewardScreen.OnClickYesButton);
+		Button<TextButton>("NoButton", movieRewardScreen.gameObject, movieRewardScreen.OnClickNoButton);
 		var movieRewardReceiver = Add<AdfurikunMovieRewardReceiver>("AdfurikunMovieRewardReceiver", null);
 		Wire(movieRewardReceiver, "onFinishedPlaying", movieRewardScreen.OnFinishedPlaying);
 		Wire(movieRewardReceiver, "onClose", movieRewardScreen.OnClose);
 
 		var reviewScreen = Add<ReviewScreen>("ReviewScreen", screens, false);
+		Button<TextButton>("YesButton", reviewScreen.gameObject, reviewScreen.OnClickYesButton);
+		Button<TextButton>("NoButton", reviewScreen.gameObject, reviewScreen.OnClickNoButton);
 
 		var tutorialScreen = Add<TutorialScreen>("TutorialScreen", screens, false);
-		var nextButton = Add<TextButton>("NextButton", tutorialScreen.gameObject);
+		Add<Image>("Dim", tutorialScreen.gameObject);
+		Set(tutorialScreen, "prevButton", Button<TextButton>("PrevButton", tutorialScreen.gameObject, tutorialScreen.OnClickPrevButton));
+		var nextButton = Button<TextButton>("NextButton", tutorialScreen.gameObject, tutorialScreen.OnClickNextButton);
 		Set(nextButton, "textKey", "LABEL_NEXT");
 		Set(tutorialScreen, "nextButton", nextButton);
-		var closeButton = Add<TextButton>("CloseButton", tutorialScreen.gameObject);
+		var closeButton = Button<TextButton>("CloseButton", tutorialScreen.gameObject, tutorialScreen.OnClickCloseButton);
 		Set(closeButton, "textKey", "LABEL_CLOSE");
 		Set(tutorialScreen, "closeButton", closeButton);
 		var finisherTutorial = Add<FinisherTutorialContent>("Finisher", tutorialScreen.gameObject);
@@ -298,7 +341,8 @@ public static class Scenes
 		var effects = Obj("Effects", canvas);
 		var fadeIn = Add<OverlayFadeIn>("OverlayFadeIn", effects);
 		var fadeOut = Add<OverlayFadeOut>("OverlayFadeOut", effects);
-		fadeOut.image = Add<Image>("Image", fadeOut.gameObject, false);
+		// One overlay, shown at launch: the fade-out leaves it shown and the fade-in hides it.
+		fadeIn.image = fadeOut.image = Add<Image>("Overlay", effects);
 		Set(resultScreen, "fadeOut", fadeOut);
 
 		var stageStart = Add<StageStartEffect>("StageStartEffect", effects);
@@ -357,11 +401,12 @@ public static class Scenes
 		// Popups.
 		var popupParent = Obj("Popups", canvas);
 		var popupManager = Add<PopupManager>("PopupManager", null);
-		Set(popupManager, "popupPrefabs", new[] {
-			Add<Alert>("Alert", prefabs).gameObject,
-			Add<ConfirmPopup>("ConfirmPopup", prefabs).gameObject,
-			Add<TextPopup>("TextPopup", prefabs).gameObject,
-		});
+		var alert = Popup<Alert>(prefabs);
+		Button<PopupCloseButton>("CloseButton", alert.gameObject, alert.OnClickCloseButton);
+		var confirmPopup = Popup<ConfirmPopup>(prefabs);
+		Set(confirmPopup, "yesButton", Button<TextButton>("YesButton", confirmPopup.gameObject, confirmPopup.OnClickYesButton));
+		Set(confirmPopup, "noButton", Button<TextButton>("NoButton", confirmPopup.gameObject, confirmPopup.OnClickNoButton));
+		Set(popupManager, "popupPrefabs", new[] { alert.gameObject, confirmPopup.gameObject, Popup<TextPopup>(prefabs).gameObject });
 		Set(popupManager, "popupParent", popupParent);
 
 		// The screen manager.
@@ -394,6 +439,34 @@ public static class Scenes
 		}
 
 		Fill();
+	}
+
+	/// <summary>A button named name under parent whose onClick calls handler, as the Inspector wires it.</summary>
+	private static T Button<T>(string name, GameObject parent, UnityAction handler) where T : ImageButton
+	{
+		var button = Add<T>(name, parent);
+		Wire(button, "onClick", handler);
+		return button;
+	}
+
+	/// <summary>A shop row in that field, with its max-level mark (hidden until the row is maxed) and its wired buttons.</summary>
+	private static void Goods<T>(ShopScreen shop, string field, params (string field, UnityAction handler)[] buttons) where T : BaseGoodsListItem
+	{
+		var row = Add<T>(field, shop.gameObject);
+		Set(shop, field, row);
+		Set(row, "levelMaxMark", Add<Image>("LevelMaxMark", row.gameObject, false));
+		foreach (var button in buttons) {
+			Set(row, button.field, Button<TextButton>(button.field, row.gameObject, button.handler));
+		}
+	}
+
+	/// <summary>A popup prefab: its background, first, covers what is under the popup and its CanvasGroup sits on it.</summary>
+	private static T Popup<T>(GameObject prefabs) where T : BasePopup
+	{
+		var popup = Add<T>(typeof(T).Name, prefabs);
+		Add<CanvasGroup>(popup.gameObject);
+		Set(popup, "background", Add<Image>("Background", popup.gameObject));
+		return popup;
 	}
 
 	/// <summary>An enemy look (normal or senior) with its jump clip.</summary>

@@ -104,7 +104,7 @@ public class StartStoryTutorialTests
 		using var game = Prepared(stageId: 1, bossId: 1, hitpoint: 1500, power: 28, tutorials: "1");
 		string[] shown = Play(game,
 			"wait 3", TAP, "wait 3", "screen",
-			"Tutorial.Begin 2", SWIPE, "wait 3", "screen",
+			"Tutorial.Begin 2", "wait 3", "screen",
 			"TutorialScreen.OnClickNextButton", "TutorialScreen.OnClickNextButton", "screen",
 			"TutorialScreen.OnClickCloseButton", SWIPE, "wait 3", "screen");
 		AssertTutorial(shown[0], "パワーが満タンになった！", next: true, close: false);
