@@ -1,7 +1,6 @@
 // Stand-in for Unity IAP (UnityEngine.Purchasing, UnityEngine.Purchasing.Extension): a billing stand-in.
 // Initialize answers at once with the products the game added, each priced 120 JPY; every purchase
-// answers unpaid (OnPurchaseFailed, PaymentDeclined) unless a test has set UnityPurchasing.AnswerPaidForTest;
-// restore finds nothing.
+// answers unpaid (OnPurchaseFailed, PaymentDeclined); restore finds nothing.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -90,7 +89,7 @@ namespace UnityEngine.Purchasing
 		public ProductDefinition definition { get; }
 		public ProductMetadata metadata { get; } = new ProductMetadata();
 		public bool availableToPurchase { get { return true; } }
-		public string receipt { get; internal set; }
+		public string receipt { get; }
 		public bool hasReceipt { get { return this.receipt != null; } }
 
 		internal Product(ProductDefinition definition)
@@ -117,11 +116,6 @@ namespace UnityEngine.Purchasing
 	public class PurchaseEventArgs
 	{
 		public Product purchasedProduct { get; }
-
-		internal PurchaseEventArgs(Product product)
-		{
-			this.purchasedProduct = product;
-		}
 	}
 
 	public interface IStoreListener
@@ -154,9 +148,6 @@ namespace UnityEngine.Purchasing
 
 	public static class UnityPurchasing
 	{
-		/// <summary>Stand-in only, for tests: when true, purchases answer paid (ProcessPurchase). Nothing in the game sets it.</summary>
-		public static bool AnswerPaidForTest;
-
 		public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
 		{
 			var store = new Store(listener, builder.products.Select(d => new Product(d)).ToArray());
@@ -177,13 +168,8 @@ namespace UnityEngine.Purchasing
 
 			public void InitiatePurchase(Product product)
 			{
-				Debug.Log("UnityPurchasing.InitiatePurchase " + product.definition.id + " paid=" + AnswerPaidForTest);
-				if (!AnswerPaidForTest) {
-					this.listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
-					return;
-				}
-				product.receipt = "{\"Store\":\"StandIn\",\"Payload\":\"" + product.definition.id + "\"}";
-				this.listener.ProcessPurchase(new PurchaseEventArgs(product));
+				Debug.Log("UnityPurchasing.InitiatePurchase " + product.definition.id);
+				this.listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
 			}
 
 			public T GetExtension<T>() where T : IStoreExtension

@@ -83,13 +83,14 @@ public class ShopOptionShareTests
 			"ShopScreen.OnChargeIncomeLevel3UpAndFeverButtonClick", "screen", "Fever.IsWaiting",
 			"StageScreen.OnCollectionItemButtonClick", "CollectionItems.SelectItem 4",
 			"CollectionItemScreen.OnBuyButtonClick", "Purchaser.RestorePurchases", "screen");
-		var lines = Lines(output);
-		// Each refusal clears the purchase in progress, so the next one reaches the store.
-		Assert.Equal(4, lines.Count(l => l.StartsWith("UnityPurchasing.InitiatePurchase") && l.EndsWith("paid=False")));
+		// Each refusal shows the failure alert and clears the purchase in progress, so the next one is tried too.
 		var shop = Screens(output)[0];
 		Assert.Equal(3, shop.Count(l => l == "Canvas/Popups/Alert(Clone)/message: 購入に失敗しました"));
+		// Money, income level and fever (still waiting) are as before.
+		Assert.Contains("Canvas/Screens/ShopScreen/Money: 所持金0", shop);
 		Assert.Contains("Canvas/Screens/ShopScreen/goodIncome/level: 自動収入 Lv.1", shop);
-		Assert.Contains("True", lines);
+		Assert.Equal(new[] { "True" }, Lines(output).Where(l => l == "True" || l == "False"));
+		Assert.Equal("{\"level\":1,\"money\":0}", game.Load("UserCashierData"));
 		var collection = Screens(output).Last();
 		Assert.Contains("Canvas/Screens/CollectionItemScreen/ItemList/detail/count: 所持数 0", collection);
 		Assert.Contains("Canvas/Screens/CollectionItemScreen/count: 0/125", collection);
