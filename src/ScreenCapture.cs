@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.Events;
 
@@ -21,7 +22,18 @@ public class ScreenCapture : MonoBehaviour
 	/// </summary>
 	public void Take(UnityAction onComplete)
 	{
+		StartCoroutine(Capture(onComplete));
+	}
+
+	/// <summary>
+	/// Reads the screen once the frame is drawn.
+	/// </summary>
+	IEnumerator Capture(UnityAction onComplete)
+	{
+		yield return new WaitForEndOfFrame();
 		texture = new Texture2D(Screen.width, Screen.height);
+		texture.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
+		texture.Apply();
 		onComplete();
 	}
 

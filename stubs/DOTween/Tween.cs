@@ -175,13 +175,6 @@ namespace DG.Tweening
 			tweens.Remove(tween);
 			if (complete && tween.Goto(tween.delay + tween.duration)) tween.Complete();
 		}
-
-		/// <summary>Drops every tween and the frame hook (EngineLoop.Reset).</summary>
-		internal static void Clear()
-		{
-			tweens.Clear();
-			hooked = false;
-		}
 	}
 
 	public static class TweenSettingsExtensions

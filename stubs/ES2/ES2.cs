@@ -1,8 +1,7 @@
 // Stand-in for Easy Save 2 (global class ES2): a value under a key, kept as a file in
-// Application.persistentDataPath so save data survives a restart. Strings are stored as they are,
-// other values as JSON.
+// Application.persistentDataPath so save data survives a restart. Only strings (the game's JSON text)
+// are saved: stored as they are.
 using System.IO;
-using Newtonsoft.Json;
 
 public static class ES2
 {
@@ -14,13 +13,12 @@ public static class ES2
 	public static void Save<T>(T value, string key)
 	{
 		Directory.CreateDirectory(UnityEngine.Application.persistentDataPath);
-		File.WriteAllText(PathOf(key), value as string ?? JsonConvert.SerializeObject(value));
+		File.WriteAllText(PathOf(key), (string)(object)value);
 	}
 
 	public static T Load<T>(string key)
 	{
-		var text = File.ReadAllText(PathOf(key));
-		return typeof(T) == typeof(string) ? (T)(object)text : JsonConvert.DeserializeObject<T>(text);
+		return (T)(object)File.ReadAllText(PathOf(key));
 	}
 
 	public static bool Exists(string key)

@@ -1,5 +1,6 @@
 // Stand-in for Unity's engine (UnityEngine): the built-in components and assets the scripts use.
-// Nothing is drawn or heard: they hold their values, and Play/Stop set their state.
+// Nothing is drawn or heard: they hold their values, and Play/Stop set their state. With nothing drawn there
+// is no screen to read: a Texture2D's ReadPixels leaves it blank.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -9,8 +10,6 @@ namespace UnityEngine
 	{
 		public float time;
 		public string functionName;
-
-		public AnimationEvent() { }
 
 		public AnimationEvent(float time, string functionName)
 		{
@@ -25,7 +24,6 @@ namespace UnityEngine
 		public float normalizedTime { get; internal set; }
 		public float length { get; internal set; }
 		public int fullPathHash { get; internal set; }
-		public bool IsName(string name) { return name == this.state || name == "Base Layer." + this.state; }
 	}
 
 	/// <summary>
@@ -104,14 +102,13 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>A played system is alive for duration seconds (stand-in field), then stops by itself.</summary>
+	/// <summary>A played system is alive for a second, then stops by itself.</summary>
 	public class ParticleSystem : Component
 	{
-		public float duration = 1f;
 		bool playing;
 		double playStart;
 
-		public bool isPlaying { get { return this.playing && EngineLoop.time - this.playStart < this.duration - 1e-5; } }
+		public bool isPlaying { get { return this.playing && EngineLoop.time - this.playStart < 1 - 1e-5; } }
 
 		public void Play()
 		{
@@ -211,6 +208,9 @@ namespace UnityEngine
 	{
 		public Texture2D() { }
 		public Texture2D(int width, int height) { }
+
+		public void ReadPixels(Rect source, int destX, int destY) { }
+		public void Apply() { }
 
 		/// <summary>Nothing is drawn here: the encoded image is empty.</summary>
 		public byte[] EncodeToPNG() { return new byte[0]; }

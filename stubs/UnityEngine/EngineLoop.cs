@@ -37,7 +37,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One frame: Time advances by Step, then Start (first time) and Update on active behaviours, the
-		/// Invokes that are due, coroutines, Animator clips, OnFrame, and the pending Destroys.
+		/// Invokes that are due, coroutines, Animator clips, OnFrame, the pending Destroys, and the coroutines
+		/// waiting for the end of the frame.
 		/// </summary>
 		public static void Frame()
 		{
@@ -84,6 +85,12 @@ namespace UnityEngine
 			OnFrame?.Invoke(Step);
 
 			DestroyPending();
+			foreach (var co in coroutines.ToArray())
+			{
+				if (!co.endOfFrame || co.done || co.owner.destroyed) continue;
+				co.endOfFrame = false;
+				StepCoroutine(co);
+			}
 			inFrame = false;
 			if (pendingLoad != null)
 			{
@@ -118,23 +125,6 @@ namespace UnityEngine
 				foreach (var root in roots.ToArray()) AddTree(root.transformValue, list);
 				return list;
 			}
-		}
-
-		/// <summary>Destroys every object; Time back to 0; clears Invokes, coroutines and the OnFrame hooks (tweens).</summary>
-		public static void Reset()
-		{
-			foreach (var root in roots.ToArray()) DestroyNow(root);
-			roots.Clear();
-			pendingDestroy.Clear();
-			invokes.Clear();
-			coroutines.Clear();
-			pendingLoad = null;
-			time = 0;
-			frame = 0;
-			OnFrame = null;
-			DG.Tweening.DOTween.Clear();
-			Resources.cache.Clear();
-			SceneManagement.SceneManager.activeName = "";
 		}
 
 		static void AddTree(Transform t, List<GameObject> list)
@@ -280,7 +270,7 @@ namespace UnityEngine
 		{
 			while (true)
 			{
-				if (co.waitUntil > time + 1e-5) return;
+				if (co.endOfFrame) return;
 				if (co.waitFor != null && !co.waitFor.done) return;
 				co.waitFor = null;
 				var top = co.stack.Peek();
@@ -306,9 +296,9 @@ namespace UnityEngine
 					continue;
 				}
 				object current = top.Current;
-				if (current is WaitForSeconds wait)
+				if (current is WaitForEndOfFrame)
 				{
-					co.waitUntil = time + wait.seconds;
+					co.endOfFrame = true;
 					return;
 				}
 				if (current is Coroutine other)

@@ -172,9 +172,6 @@ namespace UnityEngine
 
 		/// <summary>A float in [min, max].</summary>
 		public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
-
-		/// <summary>An int in [min, max).</summary>
-		public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
 	}
 
 	public struct LayerMask

@@ -70,8 +70,6 @@ namespace UnityEngine
 		internal bool activeSelfValue = true;
 		internal Transform transformValue;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name, params Type[] components)
 		{
 			this.objectName = name;
@@ -188,9 +186,6 @@ namespace UnityEngine
 		public Component GetComponent(Type type) { return this.go.GetComponent(type); }
 		public T[] GetComponents<T>() { return this.go.GetComponents<T>(); }
 
-		public void SendMessage(string methodName) { this.go.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { this.go.SendMessage(methodName, value); }
-
 		internal virtual bool IsEnabled() { return true; }
 	}
 
@@ -221,8 +216,6 @@ namespace UnityEngine
 		}
 
 		public void CancelInvoke() { EngineLoop.invokes.RemoveAll(e => e.owner == (object)this); }
-
-		public void CancelInvoke(string methodName) { EngineLoop.invokes.RemoveAll(e => e.owner == (object)this && e.methodName == methodName); }
 
 		/// <summary>Runs the routine at once up to its first yield, then each frame after the Updates.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine)
@@ -260,16 +253,12 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal bool done;
-		internal double waitUntil;
+		internal bool endOfFrame;
 		internal Coroutine waitFor;
 		internal int lastFrame;
 	}
 
-	public sealed class WaitForSeconds : YieldInstruction
-	{
-		internal float seconds;
-		public WaitForSeconds(float seconds) { this.seconds = seconds; }
-	}
+	public sealed class WaitForEndOfFrame : YieldInstruction { }
 
 	/// <summary>A yield that holds its coroutine while keepWaiting is true.</summary>
 	public abstract class CustomYieldInstruction : IEnumerator

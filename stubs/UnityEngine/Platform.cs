@@ -1,4 +1,4 @@
-// Stand-in for Unity's engine (UnityEngine): Application, Screen, SystemInfo, Time, Debug, WWW.
+// Stand-in for Unity's engine (UnityEngine): Application, Screen, SystemInfo, Time, Debug.
 // persistentDataPath, platform and the screen size are settable here (the host sets them).
 using System;
 using System.IO;
@@ -64,10 +64,5 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
-	}
-
-	public class WWW
-	{
-		public static string EscapeURL(string s) { return Uri.EscapeDataString(s).Replace("%20", "+"); }
 	}
 }

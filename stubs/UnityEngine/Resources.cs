@@ -20,7 +20,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Resources/&lt;path&gt;.*: .json is a ScriptableObject of the class its "m_Script" names, .txt a
-		/// TextAsset, .png a Sprite (a Texture2D when asked), .wav/.mp3/.ogg an AudioClip. Null when no file is there.
+		/// TextAsset, .png a Sprite (a Texture2D when asked), .wav an AudioClip. Null when no file is there.
 		/// </summary>
 		public static Object Load(string path, Type type)
 		{
@@ -44,7 +44,6 @@ namespace UnityEngine
 			switch (Path.GetExtension(file).ToLowerInvariant())
 			{
 				case ".json":
-					if (type == typeof(TextAsset)) return new TextAsset { text = File.ReadAllText(file) };
 					var json = File.ReadAllText(file);
 					var scriptName = (string)JObject.Parse(json)["m_Script"];
 					var scriptType = FindType(scriptName);
@@ -55,11 +54,8 @@ namespace UnityEngine
 				case ".txt":
 					return new TextAsset { text = File.ReadAllText(file) };
 				case ".png":
-				case ".jpg":
 					return type == typeof(Texture2D) || type == typeof(Texture) ? new Texture2D() : (Object)new Sprite();
 				case ".wav":
-				case ".mp3":
-				case ".ogg":
 					return new AudioClip { length = WavLength(file) };
 			}
 			return null;

@@ -90,21 +90,6 @@ namespace UnityEngine
 		/// <summary>The topmost transform of this one's tree.</summary>
 		public Transform root { get { return this.parentValue == null ? this : this.parentValue.root; } }
 
-		public int childCount { get { return this.children.Count; } }
-		public Transform GetChild(int index) { return this.children[index]; }
-
-		/// <summary>The child of that name; a path "a/b" goes down the tree.</summary>
-		public Transform Find(string name)
-		{
-			Transform current = this;
-			foreach (var part in name.Split('/'))
-			{
-				current = current.children.Find(c => c.go.objectName == part);
-				if (current == null) return null;
-			}
-			return current;
-		}
-
 		List<Transform> Siblings
 		{
 			get
