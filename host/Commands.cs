@@ -156,7 +156,7 @@ public static class Commands
 
 	/// <summary>
 	/// Touches the topmost of the buttons that a tap reaches, through its pointer handler; refused
-	/// with the topmost's reason when none is reached.
+	/// when none is reached, with the reason of the topmost one shown.
 	/// </summary>
 	private static void Touch(List<ImageButton> buttons)
 	{
@@ -165,7 +165,7 @@ public static class Commands
 			?? (((Image)SceneBuilder.Get(button, "image")).raycastTarget ? null : PathOf(button.transform) + " takes no taps")).ToList();
 		int reached = reasons.IndexOf(null);
 		if (reached < 0) {
-			throw new CommandError(reasons[0]);
+			throw new CommandError(reasons.FirstOrDefault(reason => !reason.EndsWith(" is not shown")) ?? reasons[0]);
 		}
 		var pressed = buttons[reached];
 		bool ignored = (bool)SceneBuilder.Get(pressed, "ignoreClick");
@@ -182,16 +182,15 @@ public static class Commands
 	/// </summary>
 	private static void CheckReached(Component target, MethodInfo method)
 	{
-		string name = target.GetType().Name + "." + method.Name;
 		var trigger = target.GetComponent<EventTrigger>();
 		if (trigger != null && !trigger.enabled && method.GetParameters().Any(p => p.ParameterType == typeof(BaseEventData))) {
-			throw new CommandError(name + ": its EventTrigger is off");
+			throw new CommandError("its EventTrigger is off");
 		}
 		string field;
-		var tapped = Scenes.TAPPED_ON.TryGetValue(name, out field) ? (Component)SceneBuilder.Get(target, field) : target;
+		var tapped = Scenes.TAPPED_ON.TryGetValue(target.GetType().Name + "." + method.Name, out field) ? (Component)SceneBuilder.Get(target, field) : target;
 		string refused = Refusal(tapped);
 		if (refused != null) {
-			throw new CommandError(name + ": " + refused);
+			throw new CommandError(refused);
 		}
 	}
 

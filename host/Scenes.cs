@@ -19,6 +19,9 @@ public static class Scenes
 	/// <summary>The methods whose tap lands on an object that a field of theirs holds.</summary>
 	public static readonly Dictionary<string, string> TAPPED_ON = new Dictionary<string, string> {
 		{ "StoryScreen.OnClick", "inputArea" },
+		{ "Alert.OnClickBackground", "background" },
+		{ "ConfirmPopup.OnClickBackground", "background" },
+		{ "TextPopup.OnClickBackground", "background" },
 	};
 
 	/// <summary>

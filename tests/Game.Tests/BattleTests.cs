@@ -119,7 +119,7 @@ public class BattleTests
 	{
 		using var game = Battle(1, hp: "100", max: "1500", power: 30);
 		var output = game.Run("wait 1", SWIPE, "wait 8", "screen", "ResultScreen.OnConfirmButton",
-			"ResultScreen.OnClickTwitterButton", "ResultScreen.OnClickTwitterButton", "Cashier.get_Money",
+			"ResultScreen.OnClickTwitterButton", "Alert.OnClickCloseButton", "ResultScreen.OnClickTwitterButton", "Cashier.get_Money",
 			"ResultScreen.OnClickLineButton", "pause", "resume", "pause", "resume", "Cashier.get_Money");
 		Assert.Contains("Result/Money: 1000\n", output);
 		Assert.Contains("Result/CollectionItem: スライムの武器", output);
@@ -159,6 +159,16 @@ public class BattleTests
 		}
 		Assert.Contains("Header/BossName: オーク", output);
 		Assert.Equal(new[] { "4", "3000" }, Printed(output).TakeLast(2));
+	}
+
+	/// <summary>A second quick tap on Next is a repeat tap that the button ignores: one stage on.</summary>
+	[Fact]
+	public void TwoQuickTapsOnNextGoOnOneStage()
+	{
+		using var game = Battle(3, hp: "100", max: "1500", power: 30);
+		var output = game.Run("wait 1", SWIPE, "wait 8", "quick ResultScreen.OnNextButtonClick", "ResultScreen.OnNextButtonClick",
+			"wait 3", "Stage.get_StageId");
+		Assert.Equal("4", Printed(output).Last());
 	}
 
 	/// <summary>Leaving the app on the result of a stage that has a complete story plays that story

@@ -75,17 +75,29 @@ public class ShopOptionShareTests
 	}
 
 	[Fact]
+	public void AMaxedRowsButtonIsDisabledAndBuysNothing()
+	{
+		using var game = Battle(WAITING, money: 200000);
+		game.Save("UserFinisherData", "{\"attackLevel\":999,\"powerLevel\":1,\"powerValue\":0}");
+		var output = game.Run("wait 1", "StageScreen.OnShopButtonClick", "ShopScreen.OnAttackLevelUpButtonClick", "screen");
+		Assert.Contains("error: ShopScreen.OnAttackLevelUpButtonClick: Canvas/Screens/ShopScreen/goodsAttack/buyButton is disabled", output);
+		Assert.Contains("Canvas/Screens/ShopScreen/message: いらっしゃい！何を強化する？", Screens(output).Last());
+		Assert.Contains("\"money\":200000", game.Load("UserCashierData"));
+	}
+
+	[Fact]
 	public void StoreGoodsAnsweredUnpaidChangeNothing()
 	{
 		using var game = Battle(WAITING);
 		var output = game.Run("wait 1", "StageScreen.OnShopButtonClick",
-			"ShopScreen.OnChargeIncomeLevelUpButtonClick", "ShopScreen.OnChargeFeverButtonClick",
-			"ShopScreen.OnChargeIncomeLevel3UpAndFeverButtonClick", "screen", "Fever.IsWaiting",
+			"ShopScreen.OnChargeIncomeLevelUpButtonClick", "screen", "Alert.OnClickCloseButton",
+			"ShopScreen.OnChargeFeverButtonClick", "screen", "Alert.OnClickCloseButton",
+			"ShopScreen.OnChargeIncomeLevel3UpAndFeverButtonClick", "screen", "Alert.OnClickCloseButton", "Fever.IsWaiting",
 			"StageScreen.OnCollectionItemButtonClick", "CollectionItems.SelectItem 4",
 			"CollectionItemScreen.OnBuyButtonClick", "Purchaser.RestorePurchases", "screen");
 		// Each refusal shows the failure alert and clears the purchase in progress, so the next one is tried too.
-		var shop = Screens(output)[0];
-		Assert.Equal(3, shop.Count(l => l == "Canvas/Popups/Alert(Clone)/message: 購入に失敗しました"));
+		Assert.All(Screens(output).Take(3), shop => Assert.Contains("Canvas/Popups/Alert(Clone)/message: 購入に失敗しました", shop));
+		var shop = Screens(output)[2];
 		// Money, income level and fever (still waiting) are as before.
 		Assert.Contains("Canvas/Screens/ShopScreen/Money: 所持金0", shop);
 		Assert.Contains("Canvas/Screens/ShopScreen/goodIncome/level: 自動収入 Lv.1", shop);
@@ -101,9 +113,9 @@ public class ShopOptionShareTests
 	public void FeverGoodsAreNotSoldUnlessFeverIsWaiting()
 	{
 		using var game = Battle(READY);
-		var output = game.Run("wait 1", "StageScreen.OnShopButtonClick", "ShopScreen.OnChargeFeverButtonClick",
-			"ShopScreen.OnChargeIncomeLevel3UpAndFeverButtonClick", "screen");
-		Assert.Equal(2, Screens(output).Last().Count(l => l == "Canvas/Popups/Alert(Clone)/message: フィーバー中は購入できません"));
+		var output = game.Run("wait 1", "StageScreen.OnShopButtonClick", "ShopScreen.OnChargeFeverButtonClick", "screen",
+			"Alert.OnClickCloseButton", "ShopScreen.OnChargeIncomeLevel3UpAndFeverButtonClick", "screen");
+		Assert.All(Screens(output), shop => Assert.Contains("Canvas/Popups/Alert(Clone)/message: フィーバー中は購入できません", shop));
 		Assert.DoesNotContain(Lines(output), l => l.StartsWith("UnityPurchasing.InitiatePurchase"));
 	}
 
@@ -137,17 +149,18 @@ public class ShopOptionShareTests
 		var output = game.Run("wait 1", "OptionScreen.Show", "SoundManager.get_CurrentBgm",
 			"toggle OptionScreen.bgm", "BGM.get_Mute", "SoundManager.get_CurrentBgm",
 			"toggle OptionScreen.se", "SE.get_Mute", "toggle OptionScreen.notice",
-			"OptionScreen.OnCreditButtonClick", "OptionScreen.OnTOSButtonClick", "OptionScreen.OnSCTButtonClick",
-			"OptionScreen.OnRankingButtonClick", "screen");
+			"OptionScreen.OnCreditButtonClick", "screen", "TextPopup.OnClickBackground",
+			"OptionScreen.OnTOSButtonClick", "screen", "TextPopup.OnClickBackground",
+			"OptionScreen.OnSCTButtonClick", "screen", "TextPopup.OnClickBackground", "OptionScreen.OnRankingButtonClick");
 		var lines = Lines(output);
 		int playing = lines.IndexOf("Sound(Sound/BGM/Bgm001) (Sound)");
 		Assert.Equal(new[] { "True", "", "True", "NativeToolkit ClearAllLocalNotifications" }, lines.Skip(playing + 1).Take(4));
 		Assert.Contains("Lobi PresentRanking", lines);
-		var options = Screens(output).Last();
-		Assert.Contains("Canvas/Screens/OptionScreen/Version: バージョン 1.2", options);
-		Assert.Contains(options, l => l.StartsWith("Canvas/Popups/TextPopup(Clone)/text: クレジット"));
-		Assert.Contains(options, l => l.StartsWith("Canvas/Popups/TextPopup(Clone)/text: 利用規約"));
-		Assert.Contains(options, l => l.StartsWith("Canvas/Popups/TextPopup(Clone)/text: 特定商取引法に基づく表記"));
+		var options = Screens(output);
+		Assert.Contains("Canvas/Screens/OptionScreen/Version: バージョン 1.2", options[0]);
+		Assert.Contains(options[0], l => l.StartsWith("Canvas/Popups/TextPopup(Clone)/text: クレジット"));
+		Assert.Contains(options[1], l => l.StartsWith("Canvas/Popups/TextPopup(Clone)/text: 利用規約"));
+		Assert.Contains(options[2], l => l.StartsWith("Canvas/Popups/TextPopup(Clone)/text: 特定商取引法に基づく表記"));
 		Assert.Contains("{\"bgmEnable\":false,\"seEnable\":false,\"noticeEnable\":false", game.Load("UserSettingData"));
 
 		// The next start is muted and schedules nothing; BGM back on plays the stage's track and
@@ -168,16 +181,16 @@ public class ShopOptionShareTests
 	{
 		using var game = Battle(WAITING);
 		var output = game.Run("wait 1", "OptionScreen.Show", "OptionScreen.OnClickSerialCodeButton",
-			"type SerialCodePopup.serialCode", "SerialCodePopup.OnClickCompleteButton",
-			"type SerialCodePopup.serialCode GIFT9999", "SerialCodePopup.OnClickCompleteButton",
-			"type SerialCodePopup.serialCode GIFT0001", "SerialCodePopup.OnClickCompleteButton",
+			"type SerialCodePopup.serialCode", "SerialCodePopup.OnClickCompleteButton", "screen", "Alert.OnClickCloseButton",
+			"type SerialCodePopup.serialCode GIFT9999", "SerialCodePopup.OnClickCompleteButton", "screen", "Alert.OnClickCloseButton",
+			"type SerialCodePopup.serialCode GIFT0001", "SerialCodePopup.OnClickCompleteButton", "screen", "Alert.OnClickCloseButton",
 			"OptionScreen.OnClickSerialCodeButton", "type SerialCodePopup.serialCode GIFT0001",
-			"SerialCodePopup.OnClickCompleteButton", "screen", "Finisher.get_AttackLevel", "Finisher.get_PowerLevel",
+			"SerialCodePopup.OnClickCompleteButton", "screen", "Alert.OnClickCloseButton", "Finisher.get_AttackLevel", "Finisher.get_PowerLevel",
 			"Fever.IsReady", "type SerialCodePopup.serialCode GIFT0002", "SerialCodePopup.OnClickCompleteButton",
 			"Fever.IsReady");
 		const string FAILED = "Canvas/Popups/Alert(Clone)/message: シリアルコードが正しくないか、使用済みです";
 		const string PAID = "Canvas/Popups/Alert(Clone)/message: シリアルコードの報酬を受け取りました";
-		Assert.Equal(new[] { FAILED, FAILED, PAID, FAILED }, Screens(output).Last().Where(l => l.StartsWith("Canvas/Popups/")));
+		Assert.Equal(new[] { FAILED, FAILED, PAID, FAILED }, Screens(output).Select(s => s.Single(l => l.StartsWith("Canvas/Popups/"))));
 		// GIFT0001 raises attack and power limit once; GIFT0002's fever item readies fever.
 		Assert.Equal(new[] { "2", "2", "False", "True" }, Lines(output).Where(l => l == "2" || l == "True" || l == "False"));
 		Assert.Contains("\"receivedSerialCodeReward\":[1,2]", game.Load("UserData"));
@@ -205,7 +218,8 @@ public class ShopOptionShareTests
 	public void SharesThatPayNothing(int todayRewards, bool fromCollection)
 	{
 		long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-		using var game = Battle(WAITING, user: string.Format(
+		// The collection's share buttons show only in endless mode.
+		using var game = Battle(WAITING, stage: fromCollection ? 25 : 2, user: string.Format(
 			",\"todayTwitterShareRewardCount\":{0},\"lastTwitterShareRewardTime\":{1},\"todayLineShareRewardCount\":{0},\"lastLineShareRewardTime\":{1}",
 			todayRewards, now));
 		var screen = fromCollection ? "CollectionItemScreen" : "StageScreen";
