@@ -64,6 +64,8 @@ public class FeverButton : ImageButton {
 		this.UpdateText();
 		// The one-second chain stops by itself once fever becomes ready.
 		if(!Fever.Instance.IsReady()) {
+			// A fever end has already scheduled a tick (StageScreen.OnFeverEnd starts the timer).
+			this.CancelInvoke("OnTimer");
 			this.Invoke("OnTimer", 1);
 		}
 	}

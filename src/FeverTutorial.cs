@@ -9,11 +9,12 @@ public class FeverTutorial : BaseTutorialProcess<FeverTutorialContent>
     }
 
     /// <summary>
-    /// Begun on every power drop; applies only once fever is ready.
+    /// Begun on every power drop; applies only once fever is ready, and never over a running
+    /// tutorial (itself or the finisher's).
     /// </summary>
     public override bool CanBegin()
     {
-        return Fever.Instance.IsReady();
+        return Fever.Instance.IsReady() && !Tutorial.Instance.IsRuning();
     }
 
     protected override void ChangeStep(int index)

@@ -63,6 +63,7 @@ public class Result : EventDispatcher, IInitialize
 
 		// 入手した所持金
 		money = 0;
+		collectionItemName = null;
 
 		// お金の算出
 		if (Stage.Instance.IsEndress ()) {

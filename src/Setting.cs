@@ -58,7 +58,8 @@ public class Setting : EventDispatcher, IInitialize
 			BGM.Mute = !value;
 
 			if (value) {
-				if (currentBgm != null) {
+				// Only when no track has played since (muted): BGM.Mute has brought that one back.
+				if (currentBgm != null && SoundManager.Instance.CurrentBgm == null) {
 					BGM.Play (currentBgm, true, true);
 				}
 			} else {

@@ -198,13 +198,14 @@ public class Stage : EventDispatcher, IInitialize
 
     /// <summary>
     /// The endless mode tutorial begins once a senior is on the field, so that the drop item
-    /// tutorial follows it (Tutorial.Complete).
+    /// tutorial follows it (Tutorial.Complete); the drop item tutorial alone when it was left
+    /// unfinished after the endless mode one.
     /// </summary>
     private void BeginEndlessModeTutorial()
     {
         if (IsExistsSenior() && !Tutorial.Instance.IsRuning())
         {
-            Tutorial.Instance.Begin(6);
+            Tutorial.Instance.Begin(Tutorial.Instance.IsComplete(6) ? 7 : 6);
         }
     }
 

@@ -12,7 +12,6 @@ public class BattleTests
 {
 	private const string WAITING = "{\"status\":0,\"waitingTime\":1000,\"feverTimeLevel\":1,\"remainingTime\":30}";
 	private const string STARTED = "{\"status\":1,\"feverTimeLevel\":1,\"remainingTime\":30}";
-	private const string READY = "{\"status\":2,\"feverTimeLevel\":1,\"remainingTime\":30}";
 	private const string SWIPE = "FinisherInputArea.OnDrag 320 300";
 
 	/// <summary>Five taps, each between three enemy slots of a full field (rows 1-4).</summary>
@@ -130,18 +129,23 @@ public class BattleTests
 	}
 
 	/// <summary>Next after stage 24's result plays its story, then the endless stage's story and
-	/// the endless stage at level 1.</summary>
+	/// the endless stage at level 1, whose clear gives no collection item (none is left shown from
+	/// stage 24's).</summary>
 	[Fact]
-	public void NextAfterTheFinalStageGoesThroughItsStoryToTheEndlessStage()
+	public void NextAfterTheFinalStageGoesThroughItsStoryToTheEndlessStageWhoseResultHasNoItem()
 	{
-		using var game = Battle(24, hp: "100", max: "1500", power: 30);
-		var output = game.Run("wait 1", SWIPE, "wait 8", "ResultScreen.OnNextButtonClick", "wait 3",
+		using var game = Battle(24, hp: "100", max: "1500", power: 30, enemies: 45);
+		game.Save("UserFinisherData", "{\"attackLevel\":600,\"powerLevel\":1,\"powerValue\":30}");
+		var output = game.Run(new[] { "wait 1", SWIPE, "wait 8", "ResultScreen.OnNextButtonClick", "wait 3",
 			"StoryScreen.OnClick", "screen", "StoryScreen.OnClick", "StoryScreen.OnClick", "wait 3",
-			"StoryScreen.OnClick", "StoryScreen.OnClick", "wait 3", "screen", "Stage.get_StageId");
+			"StoryScreen.OnClick", "StoryScreen.OnClick", "wait 3", "screen", "Stage.get_StageId" }
+			.Concat(TAPS).Concat(new[] { "wait 3", SWIPE, "wait 8", "screen" }).ToArray());
 		Assert.Contains("StoryScreen/Balloon/message: ついに魔王を倒したぞ！", output);
 		Assert.Contains("Header/BossName: 裏魔王", output);
 		Assert.Contains("Header/BossLevel: 1階", output);
 		Assert.Equal("25", Printed(output).Last());
+		Assert.Contains("Result/Message: エンドレスクリア！", output);
+		Assert.DoesNotContain("Result/CollectionItem", output.Substring(output.LastIndexOf("Result/Money")));
 	}
 
 	/// <summary>A stage with no story goes on to the next stage, by Next or by leaving the app on
@@ -224,6 +228,20 @@ public class BattleTests
 		Assert.Contains("Sound(Sound/BGM/Bgm007)", output);
 		Assert.Contains("Sound(Sound/BGM/Bgm001)", output.Substring(output.IndexOf("Sound(Sound/BGM/Bgm007)")));
 		Assert.Contains("MovieRewardScreen/remainingTime: 残り", output);
+	}
+
+	/// <summary>Music turned back on in fever plays the fever's track, not the stage's it was
+	/// turned off on; after the fever the wait counts down one second a second.</summary>
+	[Fact]
+	public void BgmBackOnInFeverPlaysItsTrackAndTheWaitAfterItCountsOneSecondASecond()
+	{
+		using var game = Battle(2, "{\"status\":2,\"feverTimeLevel\":1,\"remainingTime\":30}");
+		var output = game.Run("wait 1", "OptionScreen.Show", "toggle OptionScreen.bgm", "OptionScreen.OnClickCloseButton",
+			"StageScreen.OnFeverButtonClick", "wait 2", "OptionScreen.Show", "toggle OptionScreen.bgm",
+			"SoundManager.get_CurrentBgm", "wait 35", "Fever.get_WaitingTime", "wait 10", "Fever.get_WaitingTime");
+		Assert.Contains("Sound(Sound/BGM/Bgm007)", output);
+		// Ten and a bit seconds apart (a command's own 0.6 s).
+		Assert.InRange(int.Parse(Printed(output)[0]) - int.Parse(Printed(output)[1]), 10, 11);
 	}
 
 	/// <summary>The second fever's end offers the review on stage 6 (and not on stage 7, which

@@ -123,6 +123,23 @@ public class StartStoryTutorialTests
 	}
 
 	[Fact]
+	public void FeverTutorial_APowerDropWhileATutorialRunsNeitherReplacesNorRestartsIt()
+	{
+		// Fever is ready: the full charge's drop begins the finisher tutorial, and a drop's begin of the
+		// fever tutorial (Tutorial.Begin 2) leaves it; after it a drop begins the fever tutorial, and
+		// the next leaves that at its step.
+		using var game = Prepared(stageId: 1, bossId: 1, hitpoint: 1500, power: 27, tutorials: "1");
+		game.Save("UserFeverData", "{\"remainingTime\":30,\"feverTimeLevel\":1,\"status\":2}");
+		string[] shown = Play(game,
+			"wait 3", TAP, "wait 3", "Tutorial.Begin 2", "screen",
+			"TutorialScreen.OnClickNextButton", "TutorialScreen.OnClickNextButton", "TutorialScreen.OnClickCloseButton", SWIPE,
+			"AttackInputArea.OnAttack 300 540", "wait 3", "TutorialScreen.OnClickNextButton",
+			"AttackInputArea.OnAttack 450 700", "wait 3", "screen");
+		AssertTutorial(shown[0], "パワーが満タンになった！", next: true, close: false);
+		AssertTutorial(shown[1], "フィーバーボタンを押すとお金がたくさん手に入るよ", next: false, close: true);
+	}
+
+	[Fact]
 	public void ShopAndCollectionTutorials_BeginAtTheBattlesAfterStage1_AndTheShopTutorialEndsInTheShop()
 	{
 		using var game = Prepared(stageId: 2, bossId: 2, hitpoint: 3300, power: 0, tutorials: "1,2,3", startEffect: false);
@@ -170,6 +187,13 @@ public class StartStoryTutorialTests
 
 		// Never again, on the next start's battle.
 		Assert.Null(Text(Play(game, "wait 2", "screen")[0], TUTORIAL));
+	}
+
+	[Fact]
+	public void DropItemTutorial_LeftUnfinishedAfterTheEndlessModeTutorial_BeginsAgainAtTheNextStart()
+	{
+		using var game = Prepared(stageId: 25, bossId: 25, hitpoint: 99999, power: 0, tutorials: "1,2,3,4,5,6", enemyType: 2);
+		AssertTutorial(Play(game, "wait 3", "screen")[0], "強い敵を倒すとアイテムを落とすことがあるよ", next: false, close: true);
 	}
 
 	[Fact]
