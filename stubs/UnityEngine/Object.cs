@@ -217,6 +217,8 @@ namespace UnityEngine
 
 		public void CancelInvoke() { EngineLoop.invokes.RemoveAll(e => e.owner == (object)this); }
 
+		public void CancelInvoke(string methodName) { EngineLoop.invokes.RemoveAll(e => e.owner == (object)this && e.methodName == methodName); }
+
 		/// <summary>Runs the routine at once up to its first yield, then each frame after the Updates.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{

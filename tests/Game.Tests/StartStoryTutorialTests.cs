@@ -127,14 +127,13 @@ public class StartStoryTutorialTests
 	{
 		// Fever is ready: the full charge's drop begins the finisher tutorial, and a drop's begin of the
 		// fever tutorial (Tutorial.Begin 2) leaves it; after it a drop begins the fever tutorial, and
-		// the next leaves that at its step.
+		// a drop that lands during it (the dim layer takes the taps) leaves that at its step.
 		using var game = Prepared(stageId: 1, bossId: 1, hitpoint: 1500, power: 27, tutorials: "1");
 		game.Save("UserFeverData", "{\"remainingTime\":30,\"feverTimeLevel\":1,\"status\":2}");
 		string[] shown = Play(game,
 			"wait 3", TAP, "wait 3", "Tutorial.Begin 2", "screen",
 			"TutorialScreen.OnClickNextButton", "TutorialScreen.OnClickNextButton", "TutorialScreen.OnClickCloseButton", SWIPE,
-			"AttackInputArea.OnAttack 300 540", "wait 3", "TutorialScreen.OnClickNextButton",
-			"AttackInputArea.OnAttack 450 700", "wait 3", "screen");
+			"AttackInputArea.OnAttack 300 540", "wait 3", "TutorialScreen.OnClickNextButton", "Tutorial.Begin 2", "screen");
 		AssertTutorial(shown[0], "パワーが満タンになった！", next: true, close: false);
 		AssertTutorial(shown[1], "フィーバーボタンを押すとお金がたくさん手に入るよ", next: false, close: true);
 	}
