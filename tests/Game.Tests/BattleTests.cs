@@ -100,6 +100,17 @@ public class BattleTests
 		Assert.Equal(new[] { "True", "True", "1199.400" }, Printed(output));
 	}
 
+	/// <summary>While the movie reward is offered (here at a fever end) the stage takes no input: a
+	/// charged swipe is refused and the boss keeps its hitpoints.</summary>
+	[Fact]
+	public void ASwipeWhileTheMovieRewardIsOfferedIsRefused()
+	{
+		using var game = Battle(7, "{\"status\":1,\"feverTimeLevel\":1,\"remainingTime\":2}", feverCount: 2, power: 30);
+		var output = game.Run("wait 3", SWIPE, "wait 3", "Boss.get_Hitpoint");
+		Assert.Contains("error: " + SWIPE + ": input is blocked (StageScreen)", output);
+		Assert.Equal("100000", Printed(output).Last());
+	}
+
 	[Theory]
 	[InlineData("MovieRewardScreen.OnClickNoButton")]
 	[InlineData("wait 11")]

@@ -71,6 +71,23 @@ public class StartStoryTutorialTests
 		Assert.Equal(enemies, Saved(game, "UserStageData", "enemies"));
 	}
 
+	/// <summary>A tap the scene does not let through is refused: the story's tap area during the
+	/// opening fade (line 1 stays), the tutorial's close button before its last step, the field
+	/// under the tutorial's dim layer (tutorial 1 is not done, no enemy is killed).</summary>
+	[Fact]
+	public void TapsOnWhatIsHiddenOrCoveredAreRefused()
+	{
+		using var game = new GameRun();
+		var output = game.Run("StoryScreen.OnClick", "wait 3", "screen", "StoryScreen.OnClick", "StoryScreen.OnClick",
+			"StoryScreen.OnClick", "StoryScreen.OnClick", "wait 8", "TutorialScreen.OnClickCloseButton", TAP, "screen");
+		Assert.Contains("error: StoryScreen.OnClick: Canvas/Screens/StoryScreen/InputArea is not shown", output);
+		Assert.Contains(BALLOON + ": ここが魔王の城か……！", output);
+		Assert.Contains("error: TutorialScreen.OnClickCloseButton: Canvas/Screens/TutorialScreen/CloseButton is not shown", output);
+		Assert.Contains("error: " + TAP + ": covered by Canvas/Screens/TutorialScreen/Dim", output);
+		Assert.Contains(KILL_COUNT + ": 討伐数：0", output);
+		Assert.False(System.IO.File.Exists(game.SaveFolder + "/UserTutorialData.es2"));
+	}
+
 	[Fact]
 	public void Stories_TheStageCompleteAndTheNextStageStartStoriesPlayLineByLine_AndASecondStartReplaysAnUnreadStartStory()
 	{
