@@ -12,7 +12,8 @@
 //                         (PointerEventData, Vector2); true/false a bool; a last string parameter
 //                         takes the rest of the line. A returned value is printed.
 //   toggle Type.field     flips the Toggle held in that field (its onValueChanged runs the wiring)
-//   type Type.field TEXT  puts TEXT (maybe empty) into the InputField held in that field
+//   type Type.field TEXT  puts TEXT (maybe empty) into the InputField held in that field (both
+//                         refused where a tap on it would be)
 //   quick Type.Method [args]  the same call with no frames after it: the next command comes at
 //                         once, as a double tap's second tap
 //   wait SECONDS          runs frames for that long
@@ -68,11 +69,11 @@ public static class Commands
 				}
 				return true;
 			case "toggle":
-				var toggle = (Toggle)FieldOf(words[1]);
+				var toggle = Reached((Toggle)FieldOf(words[1]));
 				toggle.isOn = !toggle.isOn;
 				break;
 			case "type":
-				((InputField)FieldOf(words[1])).text = string.Join(" ", words.Skip(2));
+				Reached((InputField)FieldOf(words[1])).text = string.Join(" ", words.Skip(2));
 				break;
 			default:
 				Call(words[0], words.Skip(1).ToArray());
@@ -187,11 +188,17 @@ public static class Commands
 			throw new CommandError("its EventTrigger is off");
 		}
 		string field;
-		var tapped = Scenes.TAPPED_ON.TryGetValue(target.GetType().Name + "." + method.Name, out field) ? (Component)SceneBuilder.Get(target, field) : target;
-		string refused = Refusal(tapped);
+		Reached(Scenes.TAPPED_ON.TryGetValue(target.GetType().Name + "." + method.Name, out field) ? (Component)SceneBuilder.Get(target, field) : target);
+	}
+
+	/// <summary>The target, when a tap reaches it; refused with the reason otherwise.</summary>
+	private static T Reached<T>(T target) where T : Component
+	{
+		string refused = Refusal(target);
 		if (refused != null) {
 			throw new CommandError(refused);
 		}
+		return target;
 	}
 
 	/// <summary>
