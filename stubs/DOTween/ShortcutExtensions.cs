@@ -174,13 +174,10 @@ namespace DG.Tweening
 			});
 		}
 
+		/// <summary>A LineRenderer keeps no colours here: the tween only takes its time.</summary>
 		public static Tweener DOColor(this LineRenderer target, Color2 startValue, Color2 endValue, float duration)
 		{
-			return To(target, duration, () => t =>
-			{
-				target.startColor = LerpColor(startValue.ca, endValue.ca, t);
-				target.endColor = LerpColor(startValue.cb, endValue.cb, t);
-			});
+			return To(target, duration, () => t => { });
 		}
 
 		/// <summary>Kills the tweens of this target; with complete, they first jump to their end.</summary>
@@ -195,8 +192,6 @@ namespace DG.Tweening
 			}
 			return count;
 		}
-
-		static Color LerpColor(Color a, Color b, float t) { return new Color(Lerp(a.r, b.r, t), Lerp(a.g, b.g, t), Lerp(a.b, b.b, t), Lerp(a.a, b.a, t)); }
 
 		// An offset swinging vibrato times a second along the strength, fading to zero at the end.
 		static Vector3 Shake(Vector3 strength, float t, float duration, int vibrato, bool fadeOut)

@@ -10,7 +10,6 @@ namespace DG.Tweening
 
 	public enum Ease
 	{
-		Unset,
 		Linear,
 		InSine,
 		InQuad,
@@ -25,14 +24,7 @@ namespace DG.Tweening
 
 	public struct Color2
 	{
-		public Color ca;
-		public Color cb;
-
-		public Color2(Color ca, Color cb)
-		{
-			this.ca = ca;
-			this.cb = cb;
-		}
+		public Color2(Color ca, Color cb) { }
 	}
 
 	public abstract class Tween
@@ -43,7 +35,6 @@ namespace DG.Tweening
 		internal float elapsed;
 		internal Ease ease = Ease.OutQuad;
 		internal TweenCallback onComplete;
-		internal Sequence owner;
 		internal bool started;
 		internal bool completed;
 		internal bool killed;
@@ -111,7 +102,6 @@ namespace DG.Tweening
 		internal void Add(Tween tween)
 		{
 			DOTween.tweens.Remove(tween);
-			tween.owner = this;
 			this.items.Add(new KeyValuePair<float, Tween>(this.duration, tween));
 			this.duration += tween.delay + tween.duration;
 		}

@@ -16,10 +16,10 @@ namespace UnityEngine.Purchasing.Extension
 
 namespace UnityEngine.Purchasing
 {
-	public enum ProductType { Consumable, NonConsumable, Subscription }
-	public enum PurchaseProcessingResult { Complete, Pending }
-	public enum PurchaseFailureReason { PurchasingUnavailable, ExistingPurchasePending, ProductUnavailable, SignatureInvalid, UserCancelled, PaymentDeclined, DuplicateTransaction, Unknown }
-	public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
+	public enum ProductType { Consumable }
+	public enum PurchaseProcessingResult { Complete }
+	public enum PurchaseFailureReason { UserCancelled, PaymentDeclined }
+	public enum InitializationFailureReason { }
 
 	public static class AppleAppStore { public const string Name = "AppleAppStore"; }
 	public static class GooglePlay { public const string Name = "GooglePlay"; }
@@ -59,7 +59,7 @@ namespace UnityEngine.Purchasing
 
 		public ConfigurationBuilder AddProduct(string id, ProductType type, IDs storeIDs)
 		{
-			this.products.Add(new ProductDefinition(id, type));
+			this.products.Add(new ProductDefinition(id));
 			return this;
 		}
 	}
@@ -68,13 +68,11 @@ namespace UnityEngine.Purchasing
 	{
 		public string id { get; }
 		public string storeSpecificId { get; }
-		public ProductType type { get; }
 
-		public ProductDefinition(string id, ProductType type)
+		public ProductDefinition(string id)
 		{
 			this.id = id;
 			this.storeSpecificId = id;
-			this.type = type;
 		}
 	}
 

@@ -20,7 +20,6 @@ namespace UnityEngine
 
 	public struct AnimatorStateInfo
 	{
-		internal string state;
 		public float normalizedTime { get; internal set; }
 		public float length { get; internal set; }
 		public int fullPathHash { get; internal set; }
@@ -80,7 +79,7 @@ namespace UnityEngine
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
-			var info = new AnimatorStateInfo { state = this.state, normalizedTime = 1f };
+			var info = new AnimatorStateInfo { normalizedTime = 1f };
 			if (this.state == null) return info;
 			info.fullPathHash = Hash("Base Layer." + this.state);
 			if (this.clips.TryGetValue(this.state, out var clip) && clip.length > 0)
@@ -141,7 +140,7 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
-		public float length { get; internal set; }
+		public float length { get; }
 	}
 
 	public class AudioSource : Behaviour
@@ -183,7 +182,6 @@ namespace UnityEngine
 		public Material material
 		{
 			get { return this.materialValue ?? (this.materialValue = new Material()); }
-			set { this.materialValue = value; }
 		}
 	}
 
@@ -195,18 +193,13 @@ namespace UnityEngine
 
 	public class LineRenderer : Renderer
 	{
-		public Color startColor = Color.white;
-		public Color endColor = Color.white;
-		List<Vector3> positions = new List<Vector3> { Vector3.zero, Vector3.zero };
-
-		public void SetPosition(int index, Vector3 position) { this.positions[index] = position; }
+		public void SetPosition(int index, Vector3 position) { }
 	}
 
 	public class Texture : Object { }
 
 	public class Texture2D : Texture
 	{
-		public Texture2D() { }
 		public Texture2D(int width, int height) { }
 
 		public void ReadPixels(Rect source, int destX, int destY) { }

@@ -1,7 +1,6 @@
 // Stand-in for Unity's engine (UnityEngine): the player loop. Runs Unity's messages by name, Invokes,
 // coroutines, Animator clips, tweens and Destroy on a fixed frame step. EngineLoop is stand-in only.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -220,10 +219,6 @@ namespace UnityEngine
 				if (go.transformValue.parentValue != null) go.transformValue.parentValue.children.Remove(go.transformValue);
 				else roots.Remove(go);
 			}
-			else if (obj is Transform)
-			{
-				Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead.");
-			}
 			else if (obj is Component component)
 			{
 				if (component.onEnabled)
@@ -234,10 +229,6 @@ namespace UnityEngine
 				if (component.awoken) Send(component, "OnDestroy");
 				component.destroyed = true;
 				component.go.components.Remove(component);
-			}
-			else
-			{
-				obj.destroyed = true;
 			}
 		}
 
@@ -268,50 +259,28 @@ namespace UnityEngine
 
 		internal static void StepCoroutine(Coroutine co)
 		{
-			while (true)
+			if (co.endOfFrame) return;
+			var top = co.stack.Peek();
+			bool more;
+			try
 			{
-				if (co.endOfFrame) return;
-				if (co.waitFor != null && !co.waitFor.done) return;
-				co.waitFor = null;
-				var top = co.stack.Peek();
-				bool more;
-				try
-				{
-					more = top.MoveNext();
-				}
-				catch (Exception e)
-				{
-					LogException(e);
-					co.done = true;
-					return;
-				}
-				if (!more)
-				{
-					co.stack.Pop();
-					if (co.stack.Count == 0)
-					{
-						co.done = true;
-						return;
-					}
-					continue;
-				}
-				object current = top.Current;
-				if (current is WaitForEndOfFrame)
-				{
-					co.endOfFrame = true;
-					return;
-				}
-				if (current is Coroutine other)
-				{
-					co.waitFor = other;
-					return;
-				}
-				if (current is IEnumerator nested)
-				{
-					co.stack.Push(nested);
-					continue;
-				}
+				more = top.MoveNext();
+			}
+			catch (Exception e)
+			{
+				LogException(e);
+				co.done = true;
 				return;
+			}
+			if (!more)
+			{
+				co.done = true;
+				return;
+			}
+			object current = top.Current;
+			if (current is WaitForEndOfFrame)
+			{
+				co.endOfFrame = true;
 			}
 		}
 
@@ -346,8 +315,7 @@ namespace UnityEngine
 		{
 			try
 			{
-				var result = method.Invoke(c, args);
-				if (result is IEnumerator routine && c is MonoBehaviour behaviour) behaviour.StartCoroutine(routine);
+				method.Invoke(c, args);
 			}
 			catch (TargetInvocationException e)
 			{

@@ -69,7 +69,7 @@ namespace UnityEngine.EventSystems
 
 	public class EventSystem : UIBehaviour
 	{
-		public static EventSystem current { get; set; }
+		public static EventSystem current { get; }
 	}
 
 	public class BaseEventData
@@ -87,7 +87,6 @@ namespace UnityEngine.EventSystems
 	public enum EventTriggerType
 	{
 		PointerDown = 2,
-		PointerClick = 4,
 		Drag = 5,
 		BeginDrag = 13,
 	}
@@ -101,7 +100,7 @@ namespace UnityEngine.EventSystems
 		[Serializable]
 		public class Entry
 		{
-			public EventTriggerType eventID = EventTriggerType.PointerClick;
+			public EventTriggerType eventID;
 			public TriggerEvent callback = new TriggerEvent();
 		}
 

@@ -13,22 +13,13 @@ namespace UnityEngine
 	{
 		static readonly HashSet<Type> bookkeeping = new HashSet<Type>
 		{
-			typeof(Object), typeof(Component), typeof(Behaviour), typeof(MonoBehaviour), typeof(Transform), typeof(RectTransform), typeof(ScriptableObject),
+			typeof(Component), typeof(Behaviour), typeof(MonoBehaviour), typeof(Transform), typeof(RectTransform),
 		};
 
 		internal static Object Clone(Object original)
 		{
 			var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
-			if (original is GameObject go) return CloneTree(go, map);
-			if (original is Component component)
-			{
-				var copy = CloneTree(component.go, map);
-				return map[component];
-			}
-			var clone = (Object)Activator.CreateInstance(original.GetType(), true);
-			clone.objectName = original.objectName + "(Clone)";
-			CopyFields(original, clone, map);
-			return clone;
+			return CloneTree((GameObject)original, map);
 		}
 
 		static GameObject CloneTree(GameObject original, Dictionary<Object, Object> map)

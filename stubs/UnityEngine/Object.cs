@@ -45,7 +45,6 @@ namespace UnityEngine
 			EngineLoop.pendingDestroy.Add(obj);
 		}
 
-		public static Object Instantiate(Object original) { return Cloner.Clone(original); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original); }
 
 		/// <summary>The first component of that type on an active object of the loaded scene.</summary>
@@ -78,10 +77,6 @@ namespace UnityEngine
 			this.transformValue.go = this;
 			this.components.Add(this.transformValue);
 			EngineLoop.roots.Add(this);
-			foreach (var type in components)
-			{
-				if (!typeof(Transform).IsAssignableFrom(type)) this.AddComponent(type);
-			}
 		}
 
 		/// <summary>The first active object of that name in the loaded scene.</summary>
@@ -256,18 +251,14 @@ namespace UnityEngine
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal bool done;
 		internal bool endOfFrame;
-		internal Coroutine waitFor;
 		internal int lastFrame;
 	}
 
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-	/// <summary>A yield that holds its coroutine while keepWaiting is true.</summary>
-	public abstract class CustomYieldInstruction : IEnumerator
+	/// <summary>The base of the game's wait conditions (keepWaiting); the game yields none, so none holds a coroutine here.</summary>
+	public abstract class CustomYieldInstruction
 	{
 		public abstract bool keepWaiting { get; }
-		public object Current { get { return null; } }
-		public bool MoveNext() { return this.keepWaiting; }
-		public void Reset() { }
 	}
 }

@@ -1,7 +1,6 @@
 // Stand-in for Unity's engine (UnityEngine): Application, Screen, SystemInfo, Time, Debug.
-// persistentDataPath, platform and the screen size are settable here (the host sets them).
+// persistentDataPath and the screen size are settable here (the host sets them).
 using System;
-using System.IO;
 
 namespace UnityEngine
 {
@@ -27,13 +26,13 @@ namespace UnityEngine
 	public static class Application
 	{
 		/// <summary>The folder the save files go to (the host sets it from --save).</summary>
-		public static string persistentDataPath { get; set; } = Path.Combine(Environment.CurrentDirectory, "save");
+		public static string persistentDataPath { get; set; }
 
-		public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
+		public static RuntimePlatform platform { get; } = RuntimePlatform.Android;
 
 		public static bool isEditor { get { return false; } }
 
-		public static string productName { get; set; } = "Game";
+		public static string productName { get; } = "Game";
 
 		/// <summary>No browser here: logs the address.</summary>
 		public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
@@ -41,9 +40,9 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; set; } = 640;
-		public static int height { get; set; } = 1136;
-		public static float dpi { get; set; } = 326f;
+		public static int width { get; set; }
+		public static int height { get; set; }
+		public static float dpi { get; } = 326f;
 		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.Portrait;
 	}
 

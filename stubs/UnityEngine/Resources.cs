@@ -20,7 +20,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Resources/&lt;path&gt;.*: .json is a ScriptableObject of the class its "m_Script" names, .txt a
-		/// TextAsset, .png a Sprite (a Texture2D when asked), .wav an AudioClip. Null when no file is there.
+		/// TextAsset, .png a Sprite, .wav an AudioClip. Null when no file is there.
 		/// </summary>
 		public static Object Load(string path, Type type)
 		{
@@ -30,7 +30,7 @@ namespace UnityEngine
 			foreach (var file in Directory.GetFiles(dir, Path.GetFileName(path) + ".*"))
 			{
 				if (Path.GetFileNameWithoutExtension(file) != Path.GetFileName(path)) continue;
-				var asset = Create(file, type);
+				var asset = Create(file);
 				if (asset == null || !type.IsInstanceOfType(asset)) continue;
 				asset.objectName = Path.GetFileName(path);
 				cache[(path, type)] = asset;
@@ -39,7 +39,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		static Object Create(string file, Type type)
+		static Object Create(string file)
 		{
 			switch (Path.GetExtension(file).ToLowerInvariant())
 			{
@@ -54,9 +54,9 @@ namespace UnityEngine
 				case ".txt":
 					return new TextAsset { text = File.ReadAllText(file) };
 				case ".png":
-					return type == typeof(Texture2D) || type == typeof(Texture) ? new Texture2D() : (Object)new Sprite();
+					return new Sprite();
 				case ".wav":
-					return new AudioClip { length = WavLength(file) };
+					return new AudioClip();
 			}
 			return null;
 		}
@@ -75,22 +75,6 @@ namespace UnityEngine
 			}
 			if (found != null) scripts[name] = found;
 			return found;
-		}
-
-		// The length of a PCM .wav from its header; 0 for a blank placeholder.
-		static float WavLength(string file)
-		{
-			var bytes = File.ReadAllBytes(file);
-			if (bytes.Length < 44 || bytes[0] != 'R' || bytes[8] != 'W') return 0f;
-			int byteRate = BitConverter.ToInt32(bytes, 28);
-			for (int i = 12; i + 8 <= bytes.Length; i += 8 + BitConverter.ToInt32(bytes, i + 4))
-			{
-				if (bytes[i] == 'd' && bytes[i + 1] == 'a' && bytes[i + 2] == 't' && bytes[i + 3] == 'a')
-				{
-					return byteRate > 0 ? BitConverter.ToInt32(bytes, i + 4) / (float)byteRate : 0f;
-				}
-			}
-			return 0f;
 		}
 	}
 
