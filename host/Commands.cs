@@ -157,7 +157,7 @@ public static class Commands
 
 	/// <summary>
 	/// Touches the topmost of the buttons that a tap reaches, through its pointer handler; refused
-	/// when none is reached, with the reason of the topmost one shown.
+	/// when none is reached, with the reason of the topmost one shown (else of the first).
 	/// </summary>
 	private static void Touch(List<ImageButton> buttons)
 	{
@@ -166,7 +166,7 @@ public static class Commands
 			?? (((Image)SceneBuilder.Get(button, "image")).raycastTarget ? null : PathOf(button.transform) + " takes no taps")).ToList();
 		int reached = reasons.IndexOf(null);
 		if (reached < 0) {
-			throw new CommandError(reasons.FirstOrDefault(reason => !reason.EndsWith(" is not shown")) ?? reasons[0]);
+			throw new CommandError(reasons.FirstOrDefault(reason => !reason.EndsWith(" is not shown")) ?? reasons.Last());
 		}
 		var pressed = buttons[reached];
 		bool ignored = (bool)SceneBuilder.Get(pressed, "ignoreClick");
