@@ -121,14 +121,17 @@ public static class Commands
 				continue;
 			}
 			object result;
-			var buttons = method.IsStatic ? new List<ImageButton>() : ButtonsFor(type, name);
-			if (buttons.Count > 0) {
-				Touch(buttons);
-				return;
-			}
-			object receiver = method.IsStatic ? null : Live(type);
-			if (receiver is Component) {
-				CheckReached((Component)receiver, method);
+			object receiver = null;
+			if (!method.IsStatic) {
+				var buttons = ButtonsFor(type, name);
+				if (buttons.Count > 0) {
+					Touch(buttons);
+					return;
+				}
+				receiver = Live(type);
+				if (receiver is Component) {
+					CheckReached((Component)receiver, method);
+				}
 			}
 			try {
 				result = method.Invoke(receiver, values);

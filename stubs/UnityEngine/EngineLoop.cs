@@ -260,11 +260,10 @@ namespace UnityEngine
 		internal static void StepCoroutine(Coroutine co)
 		{
 			if (co.endOfFrame) return;
-			var top = co.stack.Peek();
 			bool more;
 			try
 			{
-				more = top.MoveNext();
+				more = co.routine.MoveNext();
 			}
 			catch (Exception e)
 			{
@@ -277,8 +276,7 @@ namespace UnityEngine
 				co.done = true;
 				return;
 			}
-			object current = top.Current;
-			if (current is WaitForEndOfFrame)
+			if (co.routine.Current is WaitForEndOfFrame)
 			{
 				co.endOfFrame = true;
 			}

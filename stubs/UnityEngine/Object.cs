@@ -222,8 +222,7 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + this.name + "' is inactive!");
 				return null;
 			}
-			var co = new Coroutine { owner = this, lastFrame = Time.frameCount };
-			co.stack.Push(routine);
+			var co = new Coroutine { owner = this, routine = routine, lastFrame = Time.frameCount };
 			EngineLoop.coroutines.Add(co);
 			EngineLoop.StepCoroutine(co);
 			return co;
@@ -248,7 +247,7 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal IEnumerator routine;
 		internal bool done;
 		internal bool endOfFrame;
 		internal int lastFrame;
