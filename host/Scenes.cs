@@ -95,6 +95,10 @@ public static class Scenes
 		var field = Add<Field>("Field", null);
 		var background = Add<FieldBackground>("Background", field.gameObject);
 		Set(background, "fever", Obj("Fever", background.gameObject, false));
+		// The header's background is drawn under the header and shown and hidden with it.
+		var head = Add<SpriteRenderer>("Head", background.gameObject);
+		Set(background, "head", head);
+		Set(background, "headBackground", Add<SpriteRenderer>("HeadBackground", head.gameObject));
 		Set(background, "finalStage", Add<Animator>("FinalStage", background.gameObject, false));
 		var hero = Add<FieldHero>("Hero", field.gameObject);
 		var partner = Add<FieldPartner>("Partner", field.gameObject);

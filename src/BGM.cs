@@ -63,8 +63,15 @@ public class BGM {
   public static void ReplayBGM(bool fade = true) {
     if (stopBGM == null) return;
 
+    // A track played since the stop is stopped, so the replayed one takes back the only slot.
+    var currentBgm = SoundManager.Instance.CurrentBgm;
+    if (currentBgm) {
+      currentBgm.fade = fade;
+      currentBgm.Stop();
+    }
     SoundManager.Instance.SetCurrentBgm(stopBGM);
     stopBGM.fade = fade;
+    stopBGM.SetVolume(mute ? 0.0f : 1.0f);
     stopBGM.Play();
   }
 

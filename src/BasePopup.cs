@@ -28,6 +28,8 @@ public abstract class BasePopup : BaseUIBehaviour {
 		// Touches stay blocked until OnShowComplete, preventing taps during the opening.
 		this.canvasGroup.blocksRaycasts = false;
 		this.gameObject.SetActive(true);
+		// A close still animating is dropped, so its end neither hides this opening nor shows the ad.
+		this.window.DOKill();
 		this.background.color = new Color(1, 1, 1, 0);
 		this.background.DOFade(1, HIDE_ANIMATION_TIME);
 		this.window.localScale = new Vector3(0.9f, 0.9f, 1);

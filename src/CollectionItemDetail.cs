@@ -35,6 +35,13 @@ public class CollectionItemDetail : MonoBehaviour
         CollectionItems.Instance.AddListener("buy_item", OnBuyItem);
     }
 
+    private void OnDestroy()
+    {
+        // CollectionItems outlives this object, so its listeners come off with it.
+        CollectionItems.Instance.RemoveListener("select_item", OnSelectItem);
+        CollectionItems.Instance.RemoveListener("buy_item", OnBuyItem);
+    }
+
     private void OnSelectItem(Generic.Events.IEvent e)
     {
         var ce = e as CollectionItemEvent;

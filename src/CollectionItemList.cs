@@ -49,6 +49,12 @@ public class CollectionItemList : MonoBehaviour
         CollectionItems.Instance.AddListener("buy_item", OnBuyItem);
     }
 
+    private void OnDestroy()
+    {
+        // CollectionItems outlives this object, so its listener comes off with it.
+        CollectionItems.Instance.RemoveListener("buy_item", OnBuyItem);
+    }
+
     public void Show()
     {
         // The return button is shown only in endless mode.

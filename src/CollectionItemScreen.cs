@@ -37,6 +37,13 @@ public class CollectionItemScreen : BaseScreen, IInitialize {
 		CollectionItems.Instance.AddListener("buy_item", this.OnBuyItem);
 	}
 
+	private void OnDestroy() {
+		// CollectionItems outlives this object, so its listeners come off with it.
+		CollectionItems.Instance.RemoveListener("select_boss", this.OnSelectBoss);
+		CollectionItems.Instance.RemoveListener("select_item", this.OnSelectItem);
+		CollectionItems.Instance.RemoveListener("buy_item", this.OnBuyItem);
+	}
+
 	private void OnSelectBoss(Generic.Events.IEvent e) {
 		this.ShowItemList();
 	}

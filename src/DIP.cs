@@ -11,8 +11,9 @@ public class DIP
 	public DIP()
 	{
 		Debug.Log("Screen.dpi:" + Screen.dpi);
-		// Uses 160 dpi as the baseline, e.g. 320 dpi gives density 2, so 1080 px becomes 540 dp.
-		this.density = Screen.dpi/160.0f;
+		// Uses 160 dpi as the baseline, e.g. 320 dpi gives density 2, so 1080 px becomes 540 dp; an
+		// unknown dpi (0) is taken as the baseline.
+		this.density = Screen.dpi > 0 ? Screen.dpi/160.0f : 1.0f;
 		this.screenSize = new Vector2 ( Screen.width/density, Screen.height/density );
 	}
 

@@ -6,6 +6,11 @@ using UnityEngine;
 
 public class DebugUtil {
 
+  /// <summary>
+  /// The objects being dumped, outermost first, so a back-reference is named instead of entered.
+  /// </summary>
+  private static List<object> dumping = new List<object>();
+
   public static void Dump(object o) {
     String text = Dump(o, string.Empty, string.Empty);
     Debug.Log(text);
@@ -17,21 +22,26 @@ public class DebugUtil {
   private static string Dump(object obj, string space, string text) {
 
     Type type = obj.GetType();
+    if (dumping.Exists(o => ReferenceEquals(o, obj))) {
+      return text + space + type.Name + " { ... }\n";
+    }
+    dumping.Add(obj);
     BindingFlags f = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
     FieldInfo[] fields = type.GetFields(f);
     text += space + type.Name + " {\n";
 
     foreach (FieldInfo field in fields)
     {
-      // Only these types are printed as values; every other field is logged and dumped
-      // recursively.
+      // Only these types and the other primitives (a char or ulong holds a field of its own type)
+      // are printed as values; every other field is logged and dumped recursively.
       if (field.FieldType != typeof(int)
         && field.FieldType != typeof(short)
         && field.FieldType != typeof(string)
         && field.FieldType != typeof(long)
         && field.FieldType != typeof(bool)
         && field.FieldType != typeof(double)
-        && field.FieldType != typeof(float)) {
+        && field.FieldType != typeof(float)
+        && !field.FieldType.IsPrimitive) {
 
         Debug.Log(field.Name);
         Debug.Log(field.FieldType);
@@ -55,6 +65,7 @@ public class DebugUtil {
       }
     }
     text += space + "}\n";
+    dumping.RemoveAt(dumping.Count - 1);
     return text;
   }
 }

@@ -27,6 +27,8 @@ public class EnemyArea : MonoBehaviour {
 	void OnDestroy()
 	{
 		instance = null;
+		// Stage outlives this object, so its listener comes off with it.
+		Stage.Instance.RemoveListener("apper_enemy", OnApperEnemy);
 	}
 
 	#endregion

@@ -20,6 +20,12 @@ public class FeverReadyEffect : global::BaseEffect
 		Fever.Instance.AddListener("read", new Generic.Events.EventListener(this.OnReady));
 	}
 
+	private void OnDestroy()
+	{
+		// Fever outlives this object, so its listener comes off with it.
+		Fever.Instance.RemoveListener("read", new Generic.Events.EventListener(this.OnReady));
+	}
+
 	/// <summary>
 	/// 準備完了時
 	/// </summary>

@@ -61,6 +61,8 @@ public class Field : MonoBehaviour
         // Clears the cached instance so a reloaded scene finds its own Field instead of a
         // destroyed one.
         instance = null;
+        // Stage outlives this object, so its listener comes off with it.
+        Stage.Instance.RemoveListener("begin_battle", OnBeginBattle);
     }
 
     // - public 

@@ -9,6 +9,9 @@ public class FieldBackground : MonoBehaviour
     private SpriteRenderer head;
 
     [SerializeField]
+    private SpriteRenderer headBackground;
+
+    [SerializeField]
     private GameObject fever;
 
     [SerializeField]
@@ -21,7 +24,7 @@ public class FieldBackground : MonoBehaviour
         image.sprite = Resources.Load<Sprite>(Stage.Instance.GetBackgroundImagePath());
         image.color = Stage.Instance.GetBackgroundColor();
         head.sprite = Resources.Load<Sprite>(Stage.Instance.GetHeaderImagePath());
-        head.sprite = Resources.Load<Sprite>(Stage.Instance.GetHeaderBackgroundImagePath());
+        headBackground.sprite = Resources.Load<Sprite>(Stage.Instance.GetHeaderBackgroundImagePath());
     }
 
     public void ShowFever()

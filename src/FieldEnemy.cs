@@ -137,6 +137,8 @@ public class FieldEnemy : MonoBehaviour
         ClearDieInfo();
         transform.rotation = new Quaternion();
         transform.localPosition = GetRandomLayoutPosition();
+        // Die raised the sorting order of a reused enemy; it goes back to its slot's.
+        current.SortingOrder = sortingOrder;
         Idle();
     }
 

@@ -54,8 +54,8 @@ public class FieldHero : MonoBehaviour
 
     public void UpdateCharge(bool fullCharge = false)
     {
-        // Max power shows only the max effect; any power above zero shows the normal charge; zero
-        // stops both.
+        // Max power shows only the max effect; any power above zero shows only the normal charge;
+        // zero stops both.
         if (Finisher.Instance.IsPowerMax())
         {
             ShowChargeMaxEffect();
@@ -64,6 +64,7 @@ public class FieldHero : MonoBehaviour
         else if (Finisher.Instance.PowerValue > 0)
         {
             ShowChargeEffect();
+            HideChargeMaxEffect();
         }
         else
         {

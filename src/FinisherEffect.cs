@@ -31,6 +31,12 @@ public class FinisherEffect : BaseEffect, IInitialize
 		Finisher.Instance.AddListener("shoot", OnShoot);
 	}
 
+	private void OnDestroy()
+	{
+		// Finisher outlives this object, so its listener comes off with it.
+		Finisher.Instance.RemoveListener("shoot", OnShoot);
+	}
+
 	public void OnShoot<FinisherEvent>(FinisherEvent e)
 	{
 		// Only one finisher plays at a time; a shoot event during play is dropped.

@@ -35,7 +35,7 @@ public class GameStringUtil
                 if (MathUtil.IsDecimal(value))
                 {
                     // For example, 12.50 gives "12.5".
-                    return value.ToString("F2").Trim(new char[] { '0' });
+                    return value.ToString("F2").TrimEnd(new char[] { '0' });
                 }
                 else
                 {

@@ -6,7 +6,7 @@ using Kayac.Lobi.SDK;
 public class LobiRanking : MonoBehaviour
 {
 	private static LobiRanking instance;
-	private List<SendRankingCueData> cue;
+	private List<SendRankingCueData> cue = new List<SendRankingCueData>();
 	private SendRankingCueData processingData;
 
 	public static LobiRanking Instance
@@ -28,10 +28,8 @@ public class LobiRanking : MonoBehaviour
 
 	void Start()
 	{
-		// Sign-up runs before the queue exists; a SendRanking arriving before Start would hit a
-		// null queue.
+		// The queue exists from construction, so a SendRanking arriving before Start is kept.
 		SighUp("魔王No.");
-		cue = new List<SendRankingCueData>();
 	}
 
 	public void SighUp(string userName)
@@ -140,9 +138,9 @@ public class LobiRanking : MonoBehaviour
 	
 	private void DelaySendCueData(float time = 3.0f)
 	{
-		// CancelInvoke drops every pending Invoke on this component, so only one delayed send is
-		// ever scheduled.
-		CancelInvoke();
+		// Only the pending delayed send is dropped, so only one is ever scheduled and a pending
+		// OnEditorComplete still clears processingData.
+		CancelInvoke("SendCueData");
 		Invoke("SendCueData", time);
 	}
 	

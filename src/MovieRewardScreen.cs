@@ -48,6 +48,8 @@ public class MovieRewardScreen : BaseScreen {
 
 	public void Hide() {
 		this.gameObject.SetActive(false);
+		// A countdown still running would close the screen again later.
+		this.timer.StopTimer();
 
 		// Every way of closing goes through Hide, so the flag is saved whether or not the reward
 		// was taken.

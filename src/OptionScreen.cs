@@ -54,6 +54,11 @@ public class OptionScreen : BaseScreen {
 		SerialCode.Instance.AddListener("receive_success", this.OnReceiveSuccess);
 	}
 
+	private void OnDestroy() {
+		// SerialCode outlives this object, so its listener comes off with it.
+		SerialCode.Instance.RemoveListener("receive_success", this.OnReceiveSuccess);
+	}
+
 	/// <summary>
 	/// ポップアップを表示.
 	/// </summary>
@@ -104,7 +109,7 @@ public class OptionScreen : BaseScreen {
 			.OnComplete(delegate {
 				this.gameObject.SetActive(false);
 			});
-		this.canvasGroup.DOFade(1, 0)
+		this.canvasGroup.DOFade(0, 0.3f)
 			.SetEase(Ease.OutQuart);
 		this.window.DOAnchorPosY (-80, 0.3f, false)
 			.SetEase(Ease.InBack);

@@ -87,9 +87,9 @@ public class Scene
         LoadSceneMode mode = add ? LoadSceneMode.Additive : LoadSceneMode.Single;
         SceneManager.LoadScene(sceneName, mode);
 
-        // Appends only when the scene is not already the last entry, so switching to the same
-        // scene again adds no duplicate.
-        if (history.LastIndexOf(sceneName) != history.Count - 1)
+        // Appends only when the scene is not already the last entry (an empty history has none), so
+        // switching to the same scene again adds no duplicate.
+        if (history.Count == 0 || history.LastIndexOf(sceneName) != history.Count - 1)
         {
             // historyのlastとは違うので追加する
             history.Add(sceneName);

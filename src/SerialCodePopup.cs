@@ -28,6 +28,12 @@ public class SerialCodePopup : BaseScreen {
 		SerialCode.Instance.AddListener("receive_faild",   OnReceiveFaild);
 	}
 
+	private void OnDestroy() {
+		// SerialCode outlives this object, so its listeners come off with it.
+		SerialCode.Instance.RemoveListener("receive_success", OnReceiveSuccess);
+		SerialCode.Instance.RemoveListener("receive_faild",   OnReceiveFaild);
+	}
+
 	public override void Show() {
 		serialCode.text = string.Empty;
 

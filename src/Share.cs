@@ -184,6 +184,10 @@ public class Share
 		Debug.Log ("Twitter Post. message=" + message);
 		Line.SendText (message, string.Empty, string.Empty);
 
+		// シェア回数
+		GetData ().lineShareCount++;
+		GetData ().Save ();
+
 		// GAイベント送信
 		GameAnalytics.LineShare (GetData ().lineShareCount);
 
@@ -195,10 +199,6 @@ public class Share
 			isReceivableReward = true;
 			isShareTwitter = false;
 		}
-
-		// シェア回数
-		GetData ().lineShareCount++;
-		GetData ().Save ();
 	}
 
 	/// <summary>

@@ -40,6 +40,11 @@ public class ShopScreen : BaseScreen, IInitialize {
 		Shop.Instance.AddListener("buy", OnBuy);
 	}
 
+	private void OnDestroy() {
+		// Shop outlives this object, so its listener comes off with it.
+		Shop.Instance.RemoveListener("buy", OnBuy);
+	}
+
 	public override void Show() {
 		// Opening the shop completes tutorial step 4.
 		if (Tutorial.Instance.TutorialId == 4) {

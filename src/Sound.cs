@@ -73,7 +73,9 @@ public class Sound : Generic.BaseMonoBehaviour {
     }
 
     SoundManager.Instance.AddPlayingList(this);
-    // The completion timer ignores pitch, so it runs on the clip's unscaled length.
+    // The completion timer ignores pitch, so it runs on the clip's unscaled length; a pending one
+    // from an earlier play is dropped.
+    CancelInvoke("OnComplete");
     if(!audioSource.loop) Invoke("OnComplete", audioClip.length);
   }
 
@@ -104,6 +106,7 @@ public class Sound : Generic.BaseMonoBehaviour {
     // With fade set, the source keeps sounding until the fade-out disables it, though Playing is
     // already false.
     Playing = false;
+    CancelInvoke("OnComplete");
 
     if (fade) {
       fadeBeforeVolume = audioSource.volume;

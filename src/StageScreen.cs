@@ -75,6 +75,21 @@ public class StageScreen : BaseScreen, IInitialize {
 		Cashier.Instance.AddListener(CashierEvent.UPDATE, OnCashierUpdate);
 	}
 
+	private void OnDestroy() {
+		// Stage, Record, Finisher, Fever, Boss and Cashier outlive this object, so its listeners come
+		// off with it.
+		Stage.Instance.RemoveListener("play_start_effect", OnPlayStartEffect);
+		Stage.Instance.RemoveListener("begin_battle", OnBeginBattle);
+		Stage.Instance.RemoveListener("complete", OnStageComplete);
+		Record.Instance.RemoveListener("update_enemy_killcount", OnUpdateEnemyKillCount);
+		Record.Instance.RemoveListener("update_max_damage", OnUpdateMaxDamage);
+		Finisher.Instance.RemoveListener("hit", OnFinisherHit);
+		Fever.Instance.RemoveListener("start", OnFeverStart);
+		Fever.Instance.RemoveListener("end", OnFeverEnd);
+		Boss.Instance.RemoveListener(BossEvent.UPDATE_HITPONT, OnUpdateHitpoint);
+		Cashier.Instance.RemoveListener(CashierEvent.UPDATE, OnCashierUpdate);
+	}
+
 	/// <summary>
 	/// Display state is refreshed before the fade starts, so the fade never reveals the previous
 	/// boss or stale counters.

@@ -43,6 +43,13 @@ public class StoryScreen : BaseScreen {
 		Story.Instance.AddListener("play_data", OnPlayData);
 	}
 
+	private void OnDestroy() {
+		// Story outlives this object, so its listeners come off with it.
+		Story.Instance.RemoveListener("start", OnStart);
+		Story.Instance.RemoveListener("play_complete", OnPlayComplete);
+		Story.Instance.RemoveListener("play_data", OnPlayData);
+	}
+
 	// ストーリーイベントスタート
 	void OnStart<StoryEvent>(StoryEvent e) {
 		Show();

@@ -51,6 +51,12 @@ public class TutorialScreen : BaseScreen {
 		Tutorial.Instance.AddListener("complete", OnComplete);
 	}
 
+	private void OnDestroy() {
+		// Tutorial outlives this object, so its listeners come off with it.
+		Tutorial.Instance.RemoveListener("start", OnStart);
+		Tutorial.Instance.RemoveListener("complete", OnComplete);
+	}
+
 	void OnStart(Generic.Events.IEvent e) {
 		Show();
 		Tutorial.Instance.StartProcess();

@@ -24,6 +24,12 @@ public class UpdateMaxDamgeEffect : BaseEffect
 		Record.Instance.AddListener("update_max_damage", OnUpdateMaxDamage);
 	}
 
+	private void OnDestroy()
+	{
+		// Record outlives this object, so its listener comes off with it.
+		Record.Instance.RemoveListener("update_max_damage", OnUpdateMaxDamage);
+	}
+
 	private void OnUpdateMaxDamage(IEvent e)
 	{
 		// No cut-in once the boss is dead.

@@ -210,6 +210,11 @@ public class ShopOptionShareTests
 		Assert.Contains(Lines(output), l => l.StartsWith("LINE Post: "));
 		Assert.Equal(new[] { "False", "True", "True" }, Lines(output).Where(l => l == "True" || l == "False"));
 		Assert.Contains("\"todayLineShareRewardCount\":1,", game.Load("UserData"));
+
+		// A LINE share in fever pays nothing, yet it is counted.
+		game.Save("UserFeverData", STARTED);
+		Assert.Contains("lineShare count=2", game.Run("wait 1", "StageScreen.OnLineButtonClick"));
+		Assert.Contains("\"lineShareCount\":2", game.Load("UserShareData"));
 	}
 
 	[Theory]

@@ -17,7 +17,7 @@ namespace Game.Data {
 		/// </summary>
 		public override void Initialize ()
 		{
-			string path = string.Empty;
+			string path = "Data/MasterBossStory";
 			MasterBossStoryEntity entity = Resources.Load(path) as MasterBossStoryEntity;
 			foreach (var param in entity.sheets[0].list) {
 				var dto = new MasterBossStoryDto(param);

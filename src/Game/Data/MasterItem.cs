@@ -14,7 +14,7 @@ namespace Game.Data {
 		
 		public override void Initialize ()
 		{
-			string path = string.Empty;
+			string path = "Data/MasterItem";
 			MasterItemEntity entity = Resources.Load(path) as MasterItemEntity;
 			foreach (var param in entity.sheets[0].list) {
 				var dto = new MasterItemDto(param);

@@ -56,6 +56,9 @@ namespace Generic.Events
 				return;
 			}
 
+			// A copy is walked, so a listener removed during dispatch does not shift the others.
+			list = new List<EventListener>(list);
+
 			// The length is taken before the loop, so listeners added during dispatch are not
 			// called in this pass.
 			int len = list.Count;
