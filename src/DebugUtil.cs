@@ -32,16 +32,10 @@ public class DebugUtil {
 
     foreach (FieldInfo field in fields)
     {
-      // Only these types and the other primitives (a char or ulong holds a field of its own type)
-      // are printed as values; every other field is logged and dumped recursively.
-      if (field.FieldType != typeof(int)
-        && field.FieldType != typeof(short)
-        && field.FieldType != typeof(string)
-        && field.FieldType != typeof(long)
-        && field.FieldType != typeof(bool)
-        && field.FieldType != typeof(double)
-        && field.FieldType != typeof(float)
-        && !field.FieldType.IsPrimitive) {
+      // Primitives (a char or ulong holds a field of its own type) and strings are printed as
+      // values; every other field is logged and dumped recursively.
+      if (!field.FieldType.IsPrimitive
+        && field.FieldType != typeof(string)) {
 
         Debug.Log(field.Name);
         Debug.Log(field.FieldType);
