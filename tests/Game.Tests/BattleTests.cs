@@ -5,8 +5,8 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
-/// Jobs 4-8, 14, 15 and 19: the battle, the finisher, stage complete, endless mode, fever, the
-/// movie and review rewards and the records, each from a prepared save in battle.
+/// The battle, the finisher, stage complete, endless mode, fever, the movie and review rewards
+/// and the records, each from a prepared save in battle.
 /// </summary>
 public class BattleTests
 {

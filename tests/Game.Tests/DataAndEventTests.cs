@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// What every job rests on, in the game's own assembly: the event dispatchers, the master tables
+/// What the scenes rest on, in the game's own assembly: the event dispatchers, the master tables
 /// and the debug dump.
 /// </summary>
 public class DataAndEventTests

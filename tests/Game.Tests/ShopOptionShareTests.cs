@@ -4,8 +4,8 @@ using System.Linq;
 using Xunit;
 
 /// <summary>
-/// Jobs 9-13, 16-18 and 20: the shop, store goods, collection, options, serial codes, in-battle and
-/// collection shares, notices, ads and sound, each from a prepared save in battle.
+/// The shop, store goods, collection, options, serial codes, in-battle and collection shares,
+/// notices, ads and sound, each from a prepared save in battle.
 /// </summary>
 public class ShopOptionShareTests
 {

@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 (start and a second start), 2 (stories), 3 (tutorials 1 to 7) and 21 (debug setting scene).
+/// The start and a second start, the stories, tutorials 1 to 7 and the debug setting scene.
 /// </summary>
 public class StartStoryTutorialTests
 {
