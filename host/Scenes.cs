@@ -61,8 +61,7 @@ public static class Scenes
 
 	private static void MainCamera()
 	{
-		var camera = Obj("Main Camera");
-		Add<Camera>(camera);
+		Add<Camera>("Main Camera", null);
 	}
 
 	private static void BuildHome()
