@@ -26,8 +26,8 @@ public class DataAndEventTests
 		var dispatcher = new EventDispatcher();
 		var behaviour = new GameObject("Dispatcher").AddComponent<MonoBehaviourEventDispatcher>();
 		foreach (var (add, remove, dispatch) in new (Action<EventListener>, Action<EventListener>, Action)[] {
-			(l => dispatcher.AddListener("complete", l), l => dispatcher.RemoveListener("complete", l), () => dispatcher.DispatchEvent(new Generic.Events.Event("complete"))),
-			(l => behaviour.AddListener("complete", l), l => behaviour.RemoveListener("complete", l), () => behaviour.DispatchEvent(new Generic.Events.Event("complete"))),
+			(l => dispatcher.AddListener("complete", l), l => dispatcher.RemoveListener("complete", l), () => dispatcher.DispatchEvent(new Event("complete"))),
+			(l => behaviour.AddListener("complete", l), l => behaviour.RemoveListener("complete", l), () => behaviour.DispatchEvent(new Event("complete"))),
 		}) {
 			var called = new List<string>();
 			EventListener first = null;
