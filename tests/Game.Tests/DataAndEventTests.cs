@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// What every job rests on, in the game's own assembly: the event dispatchers, the master tables
+/// What the scenes rest on, in the game's own assembly: the event dispatchers, the master tables
 /// and the debug dump.
 /// </summary>
 public class DataAndEventTests
@@ -26,8 +26,8 @@ public class DataAndEventTests
 		var dispatcher = new EventDispatcher();
 		var behaviour = new GameObject("Dispatcher").AddComponent<MonoBehaviourEventDispatcher>();
 		foreach (var (add, remove, dispatch) in new (Action<EventListener>, Action<EventListener>, Action)[] {
-			(l => dispatcher.AddListener("complete", l), l => dispatcher.RemoveListener("complete", l), () => dispatcher.DispatchEvent(new Generic.Events.Event("complete"))),
-			(l => behaviour.AddListener("complete", l), l => behaviour.RemoveListener("complete", l), () => behaviour.DispatchEvent(new Generic.Events.Event("complete"))),
+			(l => dispatcher.AddListener("complete", l), l => dispatcher.RemoveListener("complete", l), () => dispatcher.DispatchEvent(new Event("complete"))),
+			(l => behaviour.AddListener("complete", l), l => behaviour.RemoveListener("complete", l), () => behaviour.DispatchEvent(new Event("complete"))),
 		}) {
 			var called = new List<string>();
 			EventListener first = null;
