@@ -8,7 +8,7 @@ using UnityEngine;
 /// <summary>
 /// アタックエフェクトクラス
 /// </summary>
-public class AttackEffect : global::BaseEffect
+public class AttackEffect : BaseEffect
 {
 	/// <summary>タップエフェクトを出す間隔 </summary>
 	private const int SPAN = 50;

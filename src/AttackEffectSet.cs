@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// アタックエフェクトセットクラス
 /// </summary>
-public class AttackEffectSet : global::BaseEffect
+public class AttackEffectSet : BaseEffect
 {
 	/// <summary>レーザー </summary>
 	[SerializeField]

@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// エフェクト基底クラス
 /// </summary>
-public class BaseEffect : global::AbstractEffect, IInitialize
+public class BaseEffect : AbstractEffect, IInitialize
 {
 	/// <summary>
 	/// コンストラクタ

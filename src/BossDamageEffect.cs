@@ -5,7 +5,7 @@ using DG.Tweening;
 /// <summary>
 /// ボスに与えたダメージのエフェクト
 /// </summary>
-public class BossDamageEffect : global::BaseEffect
+public class BossDamageEffect : BaseEffect
 {
 	/// <summary>ボスバストゥップ </summary>
 	[SerializeField]

@@ -5,7 +5,7 @@ using DG.Tweening;
 /// <summary>
 /// ボスダメージ値エフェクト
 /// </summary>
-public class BossDamageValueEffect : global::BaseEffect
+public class BossDamageValueEffect : BaseEffect
 {
 	/// <summary>ダメージ値 </summary>
 	[SerializeField]

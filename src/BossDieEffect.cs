@@ -5,7 +5,7 @@ using DG.Tweening;
 /// <summary>
 /// ボス撃破エフェクト
 /// </summary>
-public class BossDieEffect : global::BaseEffect
+public class BossDieEffect : BaseEffect
 {
 	/// <summary>アニメーター </summary>
 	[SerializeField]

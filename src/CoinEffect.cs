@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// コインエフェクト
 /// </summary>
-public class CoinEffect : global::BaseEffect
+public class CoinEffect : BaseEffect
 {
 	/// <summary>
 	/// 再生

@@ -5,7 +5,7 @@ using DG.Tweening;
 /// <summary>
 /// メモ落下
 /// </summary>
-public class DropMemo : global::BaseEffect
+public class DropMemo : BaseEffect
 {
 	/// <summary>アニメーター </summary>
 	[SerializeField]

@@ -6,7 +6,7 @@ using UnityEngine;
 /// <summary>
 /// パワー溜まるエフェクト
 /// </summary>
-public class DropPowerEffect : global::BaseEffect
+public class DropPowerEffect : BaseEffect
 {
 	/// <summary>power </summary>
 	[SerializeField] 

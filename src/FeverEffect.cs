@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// フィーバーエフェクト
 /// </summary>
-public class FeverEffect : global::BaseEffect
+public class FeverEffect : BaseEffect
 {
 	/// <summary>キラキラ </summary>
 	[SerializeField]

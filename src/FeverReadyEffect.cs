@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// フィーバー準備完了のエフェクト
 /// </summary>
-public class FeverReadyEffect : global::BaseEffect
+public class FeverReadyEffect : BaseEffect
 {
 	/// <summary>フィールドパートナー </summary>
 	[SerializeField]
