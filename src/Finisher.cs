@@ -105,10 +105,10 @@ public class Finisher : EventDispatcher, IInitialize
     {
         MasterFinisherAttackLevel master = MasterDataManager.Instance.Get<MasterFinisherAttackLevel>();
         MasterFinisherAttackLevelDto dto = master.GetFromLevel(data.attackLevel);
-        attack = (decimal)dto.attack;
+        attack = dto.attack;
         // Collectible attack is added to the level attack, so UpdateAttack must run again after
         // collectibles change.
-        attack += (decimal)User.Instance.GetSumCollectionItemAttack();
+        attack += User.Instance.GetSumCollectionItemAttack();
 	}
 
     public void UpdatePowerLimit()

@@ -109,10 +109,10 @@ public class Result : EventDispatcher, IInitialize
 		isReceivedTwitterShareReward = true;
 
 		// 収入から換算
-		long money = (long)(Cashier.Instance.Income * 900);
+		long money = Cashier.Instance.Income * 900;
 		Cashier.Instance.AddMoney (money, true);
 
-		return (decimal)money;
+		return money;
 	}
 
 	/// <summary>
@@ -126,10 +126,10 @@ public class Result : EventDispatcher, IInitialize
 		}
 
 		// 収入から換算
-		long money = (long)(Cashier.Instance.Income * 600);
+		long money = Cashier.Instance.Income * 600;
 		Cashier.Instance.AddMoney (money, true);
 		isReceivedLineShareReward = true;
 
-		return (decimal)money;
+		return money;
 	}
 }

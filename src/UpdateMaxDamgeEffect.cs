@@ -66,7 +66,7 @@ public class UpdateMaxDamgeEffect : BaseEffect
 		}
 		playing = true;
 
-		decimal maxDamge = (decimal)Record.Instance.MaxDamage;
+		decimal maxDamge = Record.Instance.MaxDamage;
 		// The maximum damage is shortened to two digits for the message.
 		message.text = string.Format(messageFormat, GameStringUtil.ShortValue(maxDamge, 2));
 
