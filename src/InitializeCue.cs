@@ -65,12 +65,12 @@ public class InitializeCue : EventDispatcher {
     }
 
     this.current = this.list[index];
-    IEventDispatcher dispat = this.current as IEventDispatcher;
-    if (dispat != null) {
+    IEventDispatcher dispatcher = this.current as IEventDispatcher;
+    if (dispatcher != null) {
       // Listeners are attached before Initialize so a step that completes synchronously is still
       // caught.
-      dispat.AddListener("complete", OnComplete);
-      dispat.AddListener("error", OnError);
+      dispatcher.AddListener("complete", OnComplete);
+      dispatcher.AddListener("error", OnError);
       this.current.Initialize();
     } else {
       this.current.Initialize();
@@ -84,9 +84,9 @@ public class InitializeCue : EventDispatcher {
     // position.
     this.index++;
     if (this.current is IEventDispatcher) {
-      IEventDispatcher dispat = this.current as IEventDispatcher;
-      dispat.RemoveListener("complete", OnComplete);
-      dispat.RemoveListener("error", OnError);
+      IEventDispatcher dispatcher = this.current as IEventDispatcher;
+      dispatcher.RemoveListener("complete", OnComplete);
+      dispatcher.RemoveListener("error", OnError);
     }
     ExecuteNext();
   }
@@ -101,10 +101,10 @@ public class InitializeCue : EventDispatcher {
   {
     // Listeners are removed from every step again so none stays attached after completion.
     foreach (IInitialize init in list) {
-      IEventDispatcher dispat = init as IEventDispatcher;
-      if (dispat != null) {
-        dispat.RemoveListener("complete", OnComplete);
-        dispat.RemoveListener("error", OnError);
+      IEventDispatcher dispatcher = init as IEventDispatcher;
+      if (dispatcher != null) {
+        dispatcher.RemoveListener("complete", OnComplete);
+        dispatcher.RemoveListener("error", OnError);
       }
     }
 
