@@ -58,7 +58,7 @@ namespace Generic.Events
 		/// <summary>
 		/// リスナー削除
 		/// </summary>
-		public void Remove(string type, EventListener unityAction)
+		public void Remove(string type, EventListener listener)
 		{
 			if (!this.table.ContainsKey(type))
 			{
@@ -67,7 +67,7 @@ namespace Generic.Events
 
 			var list = this.table[type];
 			// Removing a listener that is not registered does nothing.
-			list.Remove(unityAction);
+			list.Remove(listener);
 		}
 
 		/// <summary>
