@@ -21,8 +21,7 @@ public class MathUtil {
     if (rate >= 100) return true;
 
     // Result is 0–99, so a rate of 30 wins with 30 percent probability.
-    int num = random.Next(100);
-    return num < rate;
+    return random.Next(100) < rate;
   }
 
   /// <summary>
