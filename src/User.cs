@@ -101,9 +101,9 @@ public class User : EventDispatcher, IInitialize
     {
         // Cycles 1, 2, 3 and back to 1; this is not saved.
         this.data.status++;
-		if(this.data.status > 3)
+		if(this.data.status > (int)UserStatus.Endress)
         {
-			this.data.status = 1;
+			this.data.status = (int)UserStatus.Story;
 		}
 	}
 

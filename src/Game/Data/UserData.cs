@@ -90,7 +90,7 @@ namespace Game.Data
 		/// </summary>
 		public void SetInitialData()
 		{
-			this.status = 1;
+			this.status = (int)UserStatus.Story;
 		}
 
 		/// <summary>
