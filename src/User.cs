@@ -136,14 +136,14 @@ public class User : EventDispatcher, IInitialize
 	{
 		// If the id appears more than once, the last entry wins. A missing entry is created with
 		// count 0 and added to the list without saving.
-		UserCollectionItemData data = this.data.collectionItems.Where(i => i.id == collectionItemId).LastOrDefault();	
-		if(data == null)
+		UserCollectionItemData itemData = this.data.collectionItems.Where(i => i.id == collectionItemId).LastOrDefault();	
+		if(itemData == null)
 		{
 			// 無い場合は生成する
-			data = new UserCollectionItemData(collectionItemId, 0);
-			this.data.collectionItems.Add(data);
+			itemData = new UserCollectionItemData(collectionItemId, 0);
+			this.data.collectionItems.Add(itemData);
 		}
-		return data;
+		return itemData;
 	}
 
 	/// <summary>
