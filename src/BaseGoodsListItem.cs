@@ -16,7 +16,7 @@ public abstract class BaseGoodsListItem : MonoBehaviour {
 
 		foreach (var filterImage in filterImages) {
 			// Same grey for every filter image in the row.
-			filterImage.color = ColorUtil.Create(0x696969);
+			filterImage.color = ColorUtil.Create(ColorCode.DimGray);
 		}
 	}
 
