@@ -7,7 +7,7 @@ using DG.Tweening;
 /// <summary>
 /// コレクションアイテム獲得エフェクト
 /// </summary>
-public class CollectionItemGetEffect : global::BaseEffect
+public class CollectionItemGetEffect : BaseEffect
 {
 	/// <summary>アニメーター </summary>
 	[SerializeField]

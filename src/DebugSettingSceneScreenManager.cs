@@ -7,7 +7,7 @@ using DG.Tweening;
 /// <summary>
 /// デバッグ設定シーンスクリーンマネージャー
 /// </summary>
-public class DebugSettingSceneScreenManager : global::BaseScreenManager
+public class DebugSettingSceneScreenManager : BaseScreenManager
 {
 	/// <summary>インスタンス </summary>
 	private static DebugSettingSceneScreenManager instance = null;

@@ -59,7 +59,7 @@ public class StoryScreen : BaseScreen {
 
 		// Field characters switch to story idle before the screen shows, so battle charge effects
 		// do not carry over.
-		global::Field.Instance.EnableStory();
+		Field.Instance.EnableStory();
 		fieldHero.HideChargeEffect();
 		fieldHero.HideChargeMaxEffect();
 		fieldHero.PlayStoryIdle();
