@@ -65,7 +65,7 @@ public class CollectionItemGetEffect : BaseEffect
 			return;
 		}
 
-		this.cutinBoss = GameObject.Instantiate(cutinBoss) as GameObject;
+		this.cutinBoss = GameObject.Instantiate(cutinBoss);
 		// Passing false keeps the prefab's local position and scale under the mask.
 		this.cutinBoss.transform.SetParent(this.cutinMask.transform, false);
 	}

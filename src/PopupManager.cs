@@ -37,7 +37,7 @@ public class PopupManager : MonoBehaviour {
 		}
 
 		// 生成
-		var instance = (GameObject)Instantiate(prefab);
+		var instance = Instantiate(prefab);
 		RectTransform rectTransform = instance.GetComponent<RectTransform>();
 		// False keeps the prefab's local layout instead of its world position.
 		rectTransform.SetParent(this.popupParent.transform, false);
