@@ -87,15 +87,15 @@ public class SerialCodePopup : BaseScreen {
 			screen.UpdateContents();
 		}
 
-		var shareEvent = e as SerialCodeEvent;
-		Alert.Open(shareEvent.Message);
+		var serialCodeEvent = e as SerialCodeEvent;
+		Alert.Open(serialCodeEvent.Message);
 
 		Hide();
 	}
 
 	void OnReceiveFaild(Events.IEvent e) {
-		var shareEvent = e as SerialCodeEvent;
-		Alert.Open(shareEvent.Message);
+		var serialCodeEvent = e as SerialCodeEvent;
+		Alert.Open(serialCodeEvent.Message);
 	}
 
 }
