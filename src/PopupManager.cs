@@ -37,10 +37,10 @@ public class PopupManager : MonoBehaviour {
 		}
 
 		// 生成
-		var instance = Instantiate(prefab);
-		RectTransform rectTransform = instance.GetComponent<RectTransform>();
+		var popup = Instantiate(prefab);
+		RectTransform rectTransform = popup.GetComponent<RectTransform>();
 		// False keeps the prefab's local layout instead of its world position.
 		rectTransform.SetParent(this.popupParent.transform, false);
-		return instance;
+		return popup;
 	}
 }
