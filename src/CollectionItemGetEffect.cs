@@ -58,14 +58,14 @@ public class CollectionItemGetEffect : BaseEffect
 			Destroy(this.cutinBoss);
 		}
 
-		var cutinBoss = PrefabManager.Instance.GetCutinBoss(bossId);
-		if(cutinBoss == null)
+		var prefab = PrefabManager.Instance.GetCutinBoss(bossId);
+		if(prefab == null)
 		{
 			Debug.LogError("ボスのプレハブが存在しません bossId=" + bossId);
 			return;
 		}
 
-		this.cutinBoss = GameObject.Instantiate(cutinBoss);
+		this.cutinBoss = GameObject.Instantiate(prefab);
 		// Passing false keeps the prefab's local position and scale under the mask.
 		this.cutinBoss.transform.SetParent(this.cutinMask.transform, false);
 	}
