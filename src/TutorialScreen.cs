@@ -80,13 +80,11 @@ public class TutorialScreen : BaseScreen {
 	}
 
 	public void ShowButton(int id) {
-		var c = buttons[id];
-		c.Show();
+		buttons[id].Show();
 	}
 
 	public void HideButton(int id) {
-		var c = buttons[id];
-		c.Hide();
+		buttons[id].Hide();
 	}
 
 	public void SetMessage(string textKey) {
