@@ -142,7 +142,7 @@ public class ShopScreen : BaseScreen, IInitialize {
 		Shop.Instance.Buy(7);
 	}
 
-	private void OnBuy<ShopEvent>(ShopEvent e) {
+	private void OnBuy(Events.IEvent e) {
 		UpdateContents();
 
 		// The level-up animation and sounds play only when the bought item raised a level;

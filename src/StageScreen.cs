@@ -203,13 +203,13 @@ public class StageScreen : BaseScreen, IInitialize {
 		}
 	}
 
-	void OnFinisherHit<FinisherEvent>(FinisherEvent e) {
+	void OnFinisherHit(IEvent e) {
 
 		var effect = HomeSceneScreenManager.Instance.GetEffect<BossDamageEffect>();
 		effect.Play();
 	}
 
-	void OnFeverStart<FeverEvent>(FeverEvent e) {
+	void OnFeverStart(IEvent e) {
 
 		BGM.Play("Sound/BGM/Bgm007", true, true);
 
@@ -224,7 +224,7 @@ public class StageScreen : BaseScreen, IInitialize {
 	/// <summary>
 	/// Review takes priority over the movie reward, and at most one of them is shown per fever end.
 	/// </summary>
-	void OnFeverEnd<FeverEvent>(FeverEvent e) {
+	void OnFeverEnd(IEvent e) {
 
 		BGM.Play("Sound/BGM/" + Stage.Instance.BGM, true, true);
 
@@ -243,7 +243,7 @@ public class StageScreen : BaseScreen, IInitialize {
 		}
 	}
 
-	void OnUpdateHitpoint<BossEvent>(BossEvent e) {
+	void OnUpdateHitpoint(IEvent e) {
 		SetMaxDamage();
 		bossLifeGauge.AnimatedUpdate();
 	}
@@ -252,7 +252,7 @@ public class StageScreen : BaseScreen, IInitialize {
 	/// Input and every timer stop before the boss death effect, so no attack or save lands during
 	/// it; the stage disables and results show only after the effect completes.
 	/// </summary>
-	void OnStageComplete<StageEvent>(StageEvent e) {
+	void OnStageComplete(IEvent e) {
 
 		BGM.StopCurrentBGM(true);
 
@@ -297,7 +297,7 @@ public class StageScreen : BaseScreen, IInitialize {
 		SetMaxDamage();
 	}
 
-	void OnCashierUpdate<CashierEvent>(CashierEvent e) {
+	void OnCashierUpdate(IEvent e) {
 		money.StartCountUp();
 	}
 

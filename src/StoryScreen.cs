@@ -51,7 +51,7 @@ public class StoryScreen : BaseScreen {
 	}
 
 	// ストーリーイベントスタート
-	void OnStart<StoryEvent>(StoryEvent e) {
+	void OnStart(IEvent e) {
 		Show();
 	}
 
@@ -110,7 +110,7 @@ public class StoryScreen : BaseScreen {
 		Story.Instance.PlayData();
 	}
 
-	void OnPlayData<StoryEvent>(StoryEvent e) {
+	void OnPlayData(IEvent e) {
 
 		var data = Story.Instance.Current;
 
@@ -151,7 +151,7 @@ public class StoryScreen : BaseScreen {
 		}
 	}
 
-	void OnPlayComplete<StoryEvent>(StoryEvent e) {
+	void OnPlayComplete(IEvent e) {
 
 		gameObject.SetActive(false);
 
