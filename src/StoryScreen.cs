@@ -51,7 +51,7 @@ public class StoryScreen : BaseScreen {
 	}
 
 	// ストーリーイベントスタート
-	void OnStart<StoryEvent>(StoryEvent e) {
+	void OnStart(IEvent e) {
 		Show();
 	}
 
@@ -59,7 +59,7 @@ public class StoryScreen : BaseScreen {
 
 		// Field characters switch to story idle before the screen shows, so battle charge effects
 		// do not carry over.
-		global::Field.Instance.EnableStory();
+		Field.Instance.EnableStory();
 		fieldHero.HideChargeEffect();
 		fieldHero.HideChargeMaxEffect();
 		fieldHero.PlayStoryIdle();
@@ -110,7 +110,7 @@ public class StoryScreen : BaseScreen {
 		Story.Instance.PlayData();
 	}
 
-	void OnPlayData<StoryEvent>(StoryEvent e) {
+	void OnPlayData(IEvent e) {
 
 		var data = Story.Instance.Current;
 
@@ -151,7 +151,7 @@ public class StoryScreen : BaseScreen {
 		}
 	}
 
-	void OnPlayComplete<StoryEvent>(StoryEvent e) {
+	void OnPlayComplete(IEvent e) {
 
 		gameObject.SetActive(false);
 
